@@ -1,0 +1,54 @@
+using System.Collections;
+using UnityEngine;
+
+public class BarreraAnimations : MonoBehaviour 
+{
+    public float maxHeight = 0.5f;
+    private float time;
+    private Vector3 initPos, finalPos;
+
+    /// <summary>
+    /// Each half of the jump lasts this many seconds, so the full jump is about 0.69 s.
+    /// </summary>
+    private float animationDuration = 0.34733334f;
+
+    public void AnimateJump()
+    {
+        // Start and peak are captured per call; a second jump started mid-air rises from the
+        // current height.
+        initPos = transform.position;
+        finalPos = new Vector3(initPos.x, initPos.y + maxHeight, initPos.z);
+        StartCoroutine(TriggerJump());
+    }
+
+    IEnumerator TriggerJump()
+    {
+        time = 0f;
+
+        yield return new WaitForEndOfFrame();
+
+        do
+        {
+            // time can overshoot 1 on the last frame; Lerp clamps, so the wall stops exactly at
+            // the peak.
+            time += Time.deltaTime / (animationDuration);
+            transform.position = Vector3.Lerp(initPos, finalPos, time);
+            yield return new WaitForEndOfFrame();
+        } while (time < 1);
+        // The descent starts only after the rise reaches the peak.
+        StartCoroutine(TriggerJump2());
+    }
+
+    IEnumerator TriggerJump2()
+    {
+        yield return new WaitForEndOfFrame();
+        time = 0f;
+
+        do
+        {
+            time += Time.deltaTime / (animationDuration);
+            transform.position = Vector3.Lerp(finalPos, initPos, time);
+            yield return new WaitForEndOfFrame();
+        } while (time < 1);
+    }
+}
