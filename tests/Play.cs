@@ -1,0 +1,48 @@
+// Runs the game through the host, as a player does, with its own saved-data file and language.
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public sealed class Play : IDisposable
+{
+	public readonly string Prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".json");
+	private readonly StringWriter output = new StringWriter();
+	private GameHost host;
+
+	public Play(string lang = "es_ES.UTF-8")
+	{
+		Environment.SetEnvironmentVariable("LANG", lang);
+		Environment.SetEnvironmentVariable("PLAYERPREFS_PATH", Prefs);
+		Start();
+	}
+
+	/// <summary>Starts the game as the phone does: scene 0 and its first frame.</summary>
+	public void Start()
+	{
+		host = new GameHost(output);
+		host.Start();
+	}
+
+	/// <summary>Runs the commands and gives what the console showed meanwhile.</summary>
+	public string Run(params string[] lines)
+	{
+		int mark = output.GetStringBuilder().Length;
+		foreach (string line in lines) host.Run(line);
+		return output.ToString().Substring(mark);
+	}
+
+	/// <summary>From a first start, through the boot screen's touch, into the main menu.</summary>
+	public string ToMenu()
+	{
+		return Run("wait 3.5", "touch 500 900", "wait 1");
+	}
+
+	public void Dispose()
+	{
+		Engine.Reset();
+		File.Delete(Prefs);
+	}
+}
