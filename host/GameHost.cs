@@ -32,6 +32,7 @@ public class GameHost
 		Engine.SceneFile = index =>
 		{
 			string file = index >= 0 && index < Scenes.Length ? System.IO.Path.Combine(AppContext.BaseDirectory, "scenes", Scenes[index] + ".scene") : null;
+			if (file != null && Directory.Exists(file.Substring(0, file.Length - 6))) return file.Substring(0, file.Length - 6);
 			return file != null && File.Exists(file) ? file : null;
 		};
 		Engine.LoadScene(0);

@@ -18,7 +18,8 @@ namespace UnityEngine
 		internal static AsyncOperation pendingAsync;
 		static readonly Dictionary<string, MethodInfo> messages = new Dictionary<string, MethodInfo>();
 
-		/// <summary>Where the host finds the description of each scene by build index (null: no such scene).</summary>
+		/// <summary>Where the host finds the description of each scene by build index (null: no such scene):
+		/// a file, or a folder whose *.scene files together describe the scene.</summary>
 		public static Func<int, string> SceneFile = i => null;
 		public static int ActiveSceneIndex = -1;
 		public static string ActiveSceneName = "";
@@ -208,7 +209,8 @@ namespace UnityEngine
 				if (!root.keep) DestroyNow(root);
 			ActiveSceneIndex = index;
 			ActiveSceneName = Path.GetFileName(file).Split('.')[0];
-			Description.LoadScene(File.ReadAllText(file));
+			string[] parts = Directory.Exists(file) ? Directory.GetFiles(file, "*.scene").OrderBy(f => f, StringComparer.Ordinal).ToArray() : new[] { file };
+			Description.LoadScene(string.Join("\n", parts.Select(File.ReadAllText)));
 			if (pendingAsync != null) pendingAsync.Finish();
 			pendingAsync = null;
 		}
