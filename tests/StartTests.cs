@@ -11,7 +11,8 @@ public class StartTests
 			Assert.Contains("LoadingText: CARGANDO", play.Run("screen"));
 			Assert.Contains("LoadingText: CARGANDO", play.Run("wait 2.5", "screen"));
 			Assert.Contains("LoadingText: TOCA LA PANTALLA PARA EMPEZAR", play.Run("wait 1", "screen"));
-			Assert.Contains("scene 1", play.Run("touch 500 900", "wait 0.5"));
+			play.Run("touch 500 900", "wait 0.5");
+			Assert.Equal("MainMenu", Engine.ActiveSceneName);
 		}
 	}
 

@@ -170,14 +170,14 @@ namespace UnityEngine
 
 		public T[] GetComponents<T>() { return components.Where(c => !c.destroyed && c is T).Cast<T>().ToArray(); }
 
+		/// <summary>As in Unity, the object's own component is found even while it is inactive; children only when active.</summary>
 		public T GetComponentInChildren<T>()
 		{
-			if (!activeInHierarchy) return default(T);
 			object c = GetComponent(typeof(T));
 			if (c != null) return (T)c;
 			foreach (Transform child in tr.children)
 			{
-				T found = child.gameObject.GetComponentInChildren<T>();
+				T found = child.gameObject.activeInHierarchy ? child.gameObject.GetComponentInChildren<T>() : default(T);
 				if (found != null) return found;
 			}
 			return default(T);
