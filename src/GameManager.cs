@@ -232,9 +232,10 @@ public sealed class GameManager : Singleton<GameManager>
     {
         if (!Instance.GamePersistentData.TiempoIlimitado)
         {
-            // The countdown start is stamped only when stamina is exactly 10 before this
-            // deduction. At any other value the existing TiempoCuentaAtras is kept.
-            if (Instance.GamePersistentData.Stamina == 10) 
+            // The countdown start is stamped only when stamina is exactly 15 (full, the cap TopBar
+            // recharges to) before this deduction. At any other value the existing
+            // TiempoCuentaAtras is kept.
+            if (Instance.GamePersistentData.Stamina == 15) 
             {
                 Instance.GamePersistentData.TiempoCuentaAtras = System.DateTime.Now; 
             }

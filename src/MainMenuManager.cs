@@ -254,7 +254,6 @@ public class MainMenuManager : MonoBehaviour
 			Singleton<GameManager>.Instance.GamePersistentData.Entrenador = 30;
 			Singleton<GameManager>.Instance.GamePersistentData.Aficion = 30;
 			Singleton<GameManager>.Instance.GamePersistentData.Jornada = 1;
-			Singleton<GameManager>.Instance.GamePersistentData.Iniciado = true;
 			Singleton<GameManager>.Instance.GamePersistentData.ExtraExtra = false;
 
 			Singleton<GameManager>.Instance.GamePersistentData.NotificationReward = false;

@@ -164,6 +164,9 @@ public class PanelInicioJuego : MonoBehaviour
     /// </summary>
     public void GuardarDataEquipos()
     {
+        // The career counts as started only once a club is picked, so closing the game before
+        // that opens the new-career screen again.
+        Singleton<GameManager>.Instance.GamePersistentData.Iniciado = true;
         // Keys run contiguously from 1 to 240 in 15 blocks of 16: three divisions for each of
         // Spain, Germany, France, Italy and England, in that order. Block n, counted from 0,
         // starts at 1 + 16 * n, so ligaFrancesa2 is block 7 and starts at 113. Every league array

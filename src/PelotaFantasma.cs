@@ -33,7 +33,7 @@ public class PelotaFantasma : MonoBehaviour {
     {
         // Only ends a play that is live and not already a goal, so a ball going out after scoring
         // does not end the play a second time.
-        if (col.collider.CompareTag("Fuera") && con.sim.jugadaActiva && !con.sim.goal)
+        if (col.collider.CompareTag("Fuera") && con.sim != null && con.sim.jugadaActiva && !con.sim.goal)
         {
             con.sim.LlamarFin(1f);
         }

@@ -40,6 +40,16 @@ public sealed class Play : IDisposable
 		return Run("wait 3.5", "touch 500 900", "wait 1");
 	}
 
+	/// <summary>From a first start into the menu of a started career: name, shirt number, the look as it
+	/// comes, the first club offered, and the start tutorial stepped through.</summary>
+	public string NewCareer()
+	{
+		return ToMenu() + Run("set PanelInicioJuego.nombre.text Lucas", "tap PanelInicioJuego.ButtonOk",
+			"set PanelInicioJuego.dorsal.text 27", "tap PanelInicioJuego.ButtonOk", "tap CreacionPersonaje.Continuar",
+			"tap PanelInicioJuego.BotonEquipo1", "wait 1", "tap TutorialInicio.TouchScreen", "tap TutorialInicio.TouchScreen",
+			"tap TutorialInicio.BotonBola", "wait 1");
+	}
+
 	public void Dispose()
 	{
 		Engine.Reset();

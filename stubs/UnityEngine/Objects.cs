@@ -143,7 +143,7 @@ namespace UnityEngine
 				if (GetComponent(req.type) == null) AddComponent(req.type);
 			if (type == typeof(RectTransform) || typeof(Transform).IsAssignableFrom(type))
 			{
-				if (tr is RectTransform) return tr;
+				if (type.IsInstanceOfType(tr)) return tr;
 				RectTransform rt = new RectTransform();
 				rt.CopyFrom(tr);
 				rt.go = this;
