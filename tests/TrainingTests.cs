@@ -171,3 +171,21 @@ public class TrainingTests
 		}
 	}
 }
+public class TrainingScratch
+{
+	[Fact]
+	public void Dump()
+	{
+		using (Play play = new Play())
+		{
+			play.NewCareer(); play.Run("tap MainMenuManager.Show 2", "wait 1", "set PantallaDeCargar.activeSelf True", "tap PanelEntrenar.Entreno 1", "wait 2");
+			var sb = new System.Text.StringBuilder();
+			foreach (var g in UnityEngine.Engine.AllObjects())
+			{
+				string path = g.name; for (var t = g.transform.parent; t != null; t = t.parent) path = t.name + "/" + path;
+				sb.AppendLine(path + " : " + string.Join(",", System.Linq.Enumerable.Select(g.GetComponents<UnityEngine.Component>(), c => c.GetType().Name)));
+			}
+			System.IO.File.WriteAllText("/tmp/tr/tree.txt", sb.ToString());
+		}
+	}
+}
