@@ -64,6 +64,12 @@ public class DineroReal : MonoBehaviour {
 	
 	}
 
+    void OnDestroy()
+    {
+        AndroidInAppPurchaseManager.ActionProductPurchased -= OnProductPurchased;
+        AndroidInAppPurchaseManager.ActionProductConsumed -= OnProductConsumed;
+    }
+
     public void Purchase(string SKU)
     {
         if (SKU == "no_ads")

@@ -1,49 +1,171 @@
-using System;
+using System.Text.RegularExpressions;
 using Xunit;
-using Xunit.Abstractions;
 
 public class MatchTests
 {
-	readonly ITestOutputHelper log;
-	public MatchTests(ITestOutputHelper log) { this.log = log; }
-
 	static bool Shown(Play play, string target)
 	{
 		return play.Run("show " + target + ".activeInHierarchy").Trim() == "True";
+	}
+
+	static string Show(Play play, string member)
+	{
+		return play.Run("show " + member).Trim();
 	}
 
 	/// <summary>From the menu, as a player does: the round's fixtures, play, the pre-match screen, the loading screen.</summary>
 	static string ToMatch(Play play)
 	{
 		if (System.IO.File.Exists("/tmp/scratch/direct")) return play.Run("tap PanelPartidos.Show", "tap GameManager.CargarEscena 3", "wait 0.5");
-		return play.Run("tap PanelPartidos.Show", "tap PanelPartidos.Show", "tap PanelPrePartido.Continue", "wait 2");
+		string output = play.Run("tap PanelPartidos.Show", "tap PanelPartidos.Show");
+		if (Shown(play, "EventosJuego.gameObject")) output += play.Run("tap EventosJuego.Rechazar");
+		return output + play.Run("tap PanelPrePartido.Continue", "wait 2");
 	}
 
-	/// <summary>Kicks off and plays to the final whistle; each chance of the player (after the first match's
-	/// tutorial steps) is a shot that meets nothing, so it ends as a miss.</summary>
+	/// <summary>The player's chance, when one is on: the first match's tutorial steps, then a shot that meets
+	/// nothing, which ends as a miss after its timer.</summary>
+	static string Chance(Play play)
+	{
+		if (Shown(play, "PanelPartido") || Shown(play, "PanelFin")) return "";
+		string output = Shown(play, "Tutorial.gameObject") ? play.Run("tap Tutorial.BotonPaso1", "tap Tutorial.BotonPaso2", "tap Tutorial.BotonPaso3", "tap Tutorial.BotonPaso4") : "";
+		return output + play.Run("event AnimationEvents.EnableGesture", "swipe 540 240 540 1000 0.3", "event AnimationEvents.ChutarPelota", "wait 5");
+	}
+
 	static string PlayToWhistle(Play play)
 	{
-		string output = play.Run("tap MatchSimulation.EmpezarPartido");
-		for (int i = 0; i < 400 && !Shown(play, "PanelFin"); i++)
-		{
-			output += play.Run("wait 0.5");
-			if (Shown(play, "PanelPartido") || Shown(play, "PanelFin")) continue;
-			if (Shown(play, "Tutorial"))
-				output += play.Run("tap Tutorial.BotonPaso1", "tap Tutorial.BotonPaso2", "tap Tutorial.BotonPaso3", "tap Tutorial.BotonPaso4");
-			output += play.Run("event AnimationEvents.EnableGesture", "swipe 540 240 540 1000 0.3", "event AnimationEvents.ChutarPelota", "wait 5");
-		}
+		string output = "";
+		for (int i = 0; i < 300 && !Shown(play, "PanelFin"); i++) output += play.Run("wait 0.5") + Chance(play);
 		return output;
 	}
 
+	/// <summary>Waits for the salary count, then the exit button: back through the loader to the menu.</summary>
+	static string Exit(Play play)
+	{
+		for (int i = 0; i < 20 && !(Shown(play, "BotonSalir") && Show(play, "MatchSimulation.sueldoACobrar") != "0"); i++) play.Run("wait 0.5");
+		return play.Run("screen", "tap MatchSimulation.ResetPartido", "wait 2");
+	}
+
 	[Fact]
-	public void Scratch()
+	public void TheRoundsFixturesThenPlayForOneEnergyThePreMatchAndTheLoadingScreenWithATipLeadToTheMatch()
 	{
 		using (Play play = new Play())
 		{
-			string pre = play.NewCareer() + ToMatch(play);
-			string m = PlayToWhistle(play);
-			string[] cmds = System.IO.File.ReadAllLines("/tmp/scratch/cmds.txt");
-			System.IO.File.WriteAllText("/tmp/scratch/out.txt", pre + "\n=====\n" + m + "\n=====\n" + play.Run(cmds));
+			play.NewCareer();
+			play.Run("set GameManager.GamePersistentData.Stamina 0");
+			string fixtures = play.Run("tap PanelPartidos.Show", "screen");
+			Assert.Contains("PanelPartidos/jornadaText: JORNADA 1", fixtures);
+			Assert.Contains(Show(play, "GameManager.ligaJugador.0.Name").ToUpper(), fixtures);
+			Assert.StartsWith("Icono", Show(play, "PanelPartidos.local1Equip.sprite.name"));
+			play.Run("tap PanelPartidos.Show");
+			Assert.True(Shown(play, "PanelNoEnergia.gameObject"));
+			play.Run("set GameManager.GamePersistentData.Stamina 1", "set GameManager.GamePersistentData.AffinityCoach true");
+			string local = Show(play, "GameManager.ligaJugador." + (int.Parse(Show(play, "GameManager.localTemp")) - 1) + ".Name").ToUpper();
+			Assert.Contains("PanelPrePartido/localTeam: " + local, play.Run("tap PanelPartidos.Show", "screen"));
+			Assert.Equal("0", Show(play, "GameManager.GamePersistentData.Stamina"));
+			Assert.Matches("PantallaDeCargar/tips: \\w", play.Run("tap PanelPrePartido.Continue", "screen"));
+			Assert.Equal("False", Show(play, "GameManager.GamePersistentData.AffinityCoach"));
+			Assert.Contains("PanelPartido/NombreLocal: " + local, play.Run("wait 2", "screen"));
+		}
+	}
+
+	[Fact]
+	public void TheMatchRunsToTheWhistleWithTheChancesAndASubstitutionThenRatesThePlayerAndPaysTheSalary()
+	{
+		using (Play play = new Play())
+		{
+			play.NewCareer();
+			ToMatch(play);
+			string team = Show(play, "GameManager.GamePersistentData.Team");
+			string name = Show(play, "GameManager.ligaJugador." + (int.Parse(team) - 1) + ".Name").ToUpper();
+			Assert.Matches("PanelPartido/Nombre(Local|Visitante): " + name, play.Run("screen"));
+			string kickOff = play.Run("tap MatchSimulation.EmpezarPartido", "wait 2", "screen");
+			Assert.Matches("PanelPartido/Tiempo: [1-9]", kickOff);
+			string match = PlayToWhistle(play);
+			Assert.DoesNotContain("Exception", match);
+			string end = Exit(play);
+			Assert.Contains("SUSTITUIDO", end);
+			Assert.Matches("PanelFin/ResultadoLocal: \\d+", end);
+			Assert.Contains("PanelFin/Participaciones: 3", end);
+			Assert.Contains("PanelFin/PanelValEntrenador/Panel/Text: EL ENTRENADOR ESTÁ MUY DECEPCIONADO", end);
+			Assert.Contains("PanelFin/PanelValAficion/Panel (2)/Panel/Text: -5", end);
+			Assert.Contains("PanelFin/Sueldo: SUELDO: +20", end);
+			Assert.Equal("25", Show(play, "GameManager.GamePersistentData.Entrenador"));
+			Assert.Equal("25", Show(play, "GameManager.GamePersistentData.Aficion"));
+			Assert.Equal("20", Show(play, "GameManager.GamePersistentData.Coins"));
+			Assert.Contains("PanelPrincipal", play.Run("screen"));
+		}
+	}
+
+	[Fact]
+	public void TheSpeedButtonGoesX1X2X3AndTheNextMatchStartsAtTheSpeedKept()
+	{
+		using (Play play = new Play())
+		{
+			play.NewCareer();
+			ToMatch(play);
+			Assert.Contains("PanelPartido/Velocidad: X1", play.Run("screen"));
+			Assert.Contains("PanelPartido/Velocidad: X2", play.Run("tap MatchSimulation.Velocidad", "screen"));
+			Assert.Contains("PanelPartido/Velocidad: X3", play.Run("tap MatchSimulation.Velocidad", "screen"));
+			Assert.Contains("PanelPartido/Velocidad: X1", play.Run("tap MatchSimulation.Velocidad", "screen"));
+			play.Run("tap MatchSimulation.Velocidad", "tap MatchSimulation.Velocidad", "tap MatchSimulation.EmpezarPartido");
+			Assert.Equal("3", Show(play, "GameManager.MatchSpeed"));
+			PlayToWhistle(play);
+			Exit(play);
+			play.Run("tap PanelPeriodico.Continuar");
+			ToMatch(play);
+			Assert.Contains("PanelPartido/Velocidad: X3", play.Run("screen"));
+		}
+	}
+
+	[Fact]
+	public void TheBannerShowsInPlayAndAnInterstitialIsAskedForEveryThirdMatchButNoneOnceAdFree()
+	{
+		using (Play play = new Play())
+		{
+			play.NewCareer();
+			UM_AdManager.InterstitialsRequested = UM_AdManager.InterstitialsShown = UM_AdManager.InitCalls = 0;
+			for (int match = 1; match <= 3; match++)
+			{
+				ToMatch(play);
+				Assert.Equal("True", Show(play, "AdMobBanner.IsShowing"));
+				Assert.Equal(match == 3 ? 1 : 0, UM_AdManager.InterstitialsRequested);
+				play.Run("tap MatchSimulation.Velocidad", "tap MatchSimulation.Velocidad", "tap MatchSimulation.EmpezarPartido");
+				for (int i = 0; i < 100 && Shown(play, "PanelPartido") && !Shown(play, "PanelFin"); i++) play.Run("wait 0.5");
+				if (!Shown(play, "PanelPartido")) Assert.Equal("False", Show(play, "AdMobBanner.IsShowing"));
+				Chance(play);
+				PlayToWhistle(play);
+				Assert.Equal("False", Show(play, "AdMobBanner.IsShowing"));
+				Exit(play);
+				Assert.Equal(match == 3 ? 1 : 0, UM_AdManager.InterstitialsShown);
+				play.Run("tap PanelPeriodico.Continuar");
+			}
+			play.Run("set GameManager.GamePersistentData.AddFree true");
+			ToMatch(play);
+			play.Run("tap MatchSimulation.EmpezarPartido", "wait 5");
+			Assert.Equal(3, UM_AdManager.InitCalls);
+			Assert.Equal("False", Show(play, "AdMobBanner.IsShowing"));
+		}
+	}
+
+	[Fact]
+	public void AfterTheMatchTheRoundGoesIntoTheTableTheNewspaperTellsOfItAndTheNextRoundIsShown()
+	{
+		using (Play play = new Play())
+		{
+			play.NewCareer();
+			ToMatch(play);
+			play.Run("tap MatchSimulation.EmpezarPartido");
+			PlayToWhistle(play);
+			string back = Exit(play) + play.Run("screen");
+			Assert.Matches("PanelPeriodico/titular: \\w", back);
+			Assert.Equal("2", Show(play, "GameManager.GamePersistentData.Jornada"));
+			int played = 0;
+			for (int i = 0; i < 16; i++) played += int.Parse(Show(play, "GameManager.ligaJugador." + i + ".PartidosTotales"));
+			Assert.Equal(16, played);
+			play.Run("tap PanelPeriodico.Continuar", "wait 3");
+			Assert.Equal("20", Show(play, "GameManager.GamePersistentData.Coins"));
+			Assert.Contains("TopBar/Monedas: 20", play.Run("screen"));
+			Assert.Contains("PanelPartidos/jornadaText: JORNADA 2", play.Run("tap PanelPartidos.Show", "screen"));
 		}
 	}
 }

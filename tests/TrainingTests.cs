@@ -11,7 +11,7 @@ public class TrainingTests
 	{
 		Play play = new Play();
 		play.NewCareer();
-		play.Run("tap MainMenuManager.Show 2", "wait 1", "set PantallaDeCargar.activeSelf True", "tap PanelEntrenar.Entreno " + tipo, "wait 2");
+		play.Run("tap MainMenuManager.Show 2", "wait 1", "tap PanelEntrenar.Entreno " + tipo, "wait 2");
 		return play;
 	}
 
@@ -33,7 +33,7 @@ public class TrainingTests
 		using (Play play = new Play())
 		{
 			play.NewCareer();
-			play.Run("tap MainMenuManager.Show 2", "wait 1", "set PantallaDeCargar.activeSelf True", "set GameManager.GamePersistentData.Stamina 0", "tap PanelEntrenar.Entreno 1");
+			play.Run("tap MainMenuManager.Show 2", "wait 1", "set GameManager.GamePersistentData.Stamina 0", "tap PanelEntrenar.Entreno 1");
 			Assert.Equal("True", Show(play, "PanelNoEnergia.gameObject.activeSelf"));
 			play.Run("set GameManager.GamePersistentData.Stamina 5", "set GameManager.limiteEntreno 3", "tap PanelEntrenar.Entreno 2");
 			Assert.Equal("True", Show(play, "PanelEntrenar.panelNoMas.activeSelf"));
@@ -124,7 +124,7 @@ public class TrainingTests
 		{
 			play.NewCareer();
 			play.Run("set GameManager.GamePersistentData.DorsalDerecha 7", "set GameManager.GamePersistentData.DorsalIzquierda 10",
-				"tap MainMenuManager.Show 2", "wait 1", "set PantallaDeCargar.activeSelf True", "tap PanelEntrenar.Entreno 1", "wait 2");
+				"tap MainMenuManager.Show 2", "wait 1", "tap PanelEntrenar.Entreno 1", "wait 2");
 			Assert.Equal("{\"x\":0.745,\"y\":0.09}", Show(play, "Dorsal2.MeshRenderer.materials.0.mainTextureOffset"));
 			Assert.Equal("{\"x\":0.745,\"y\":0.09}", Show(play, "Dorsal2.MeshRenderer.materials.1.mainTextureOffset"));
 		}
@@ -168,24 +168,6 @@ public class TrainingTests
 				int points = int.Parse(Show(play, "GameManager.GamePersistentData." + c[4])) - before;
 				Assert.Equal(c[5] + " " + c[6] + " for " + line, points + " " + Stars(play) + " for " + line);
 			}
-		}
-	}
-}
-public class TrainingScratch
-{
-	[Fact]
-	public void Dump()
-	{
-		using (Play play = new Play())
-		{
-			play.NewCareer(); play.Run("tap MainMenuManager.Show 2", "wait 1", "set PantallaDeCargar.activeSelf True", "tap PanelEntrenar.Entreno 1", "wait 2");
-			var sb = new System.Text.StringBuilder();
-			foreach (var g in UnityEngine.Engine.AllObjects())
-			{
-				string path = g.name; for (var t = g.transform.parent; t != null; t = t.parent) path = t.name + "/" + path;
-				sb.AppendLine(path + " : " + string.Join(",", System.Linq.Enumerable.Select(g.GetComponents<UnityEngine.Component>(), c => c.GetType().Name)));
-			}
-			System.IO.File.WriteAllText("/tmp/tr/tree.txt", sb.ToString());
 		}
 	}
 }

@@ -47,11 +47,11 @@ namespace UnityEngine
 		}
 
 		/// <summary>Brings a new root object into the live world: Awake and OnEnable when active.</summary>
-		internal static void Bring(GameObject go)
+		internal static void Bring(GameObject go, bool wake = true)
 		{
 			foreach (GameObject g in Tree(go)) g.alive = true;
 			if (go.transform.parent == null && !roots.Contains(go)) roots.Add(go);
-			if (go.activeInHierarchy) Activate(go);
+			if (wake && go.activeInHierarchy) Activate(go);
 		}
 
 		internal static void Activate(GameObject go)
