@@ -243,7 +243,7 @@ public class PanelEquipamiento : MonoBehaviour
 			if (j == bota) {
 				Singleton<GameManager>.Instance.botasCompradas [j].equipado = true;
 				botonesBotas [j].gameObject.GetComponent<Image> ().color = Color.green;
-				Singleton<GameManager>.Instance.GamePersistentData.Botas = Singleton<GameManager>.Instance.botasCompradas [j].textura.name;
+				Singleton<GameManager>.Instance.GamePersistentData.Botas = GameObject.Find ("PanelPrincipal").GetComponent<MainMenuManager> ().menuTienda.equipo.botas [j].textura.name;
 				Singleton<GameManager>.Instance.GamePersistentData.potencia += Singleton<GameManager>.Instance.botasCompradas [j].modPotencia;
 				Singleton<GameManager>.Instance.GamePersistentData.precision += Singleton<GameManager>.Instance.botasCompradas [j].modPrecision;
 				Singleton<GameManager>.Instance.GamePersistentData.resistencia += Singleton<GameManager>.Instance.botasCompradas [j].modResistencia;
