@@ -1421,6 +1421,8 @@ public class MatchSimulation : MonoBehaviour
     IEnumerator EmpiezaCuenta()
     {
         int intSueldo = 0;
+        // Stored before the count, as the exit button may show while the count still runs.
+        sueldoACobrar = Mathf.RoundToInt(Singleton<GameManager>.Instance.GamePersistentData.GainedCoins * (1f + Singleton<GameManager>.Instance.GamePersistentData.XSueldo));
         sueldo.text = Localization.GetString(Singleton<GameManager>.Instance.GameLanguage, "Fichar.Sueldo").ToUpper() + ": +" + intSueldo.ToString("00");
         // An int counter is compared with a float target, so counting stops at the first whole
         // number at or above it. Example: GainedCoins 50 with XSueldo 0.2 gives 60 steps of 0.02
@@ -1432,10 +1434,6 @@ public class MatchSimulation : MonoBehaviour
             yield return new WaitForSeconds(0.02f);
         }
 
-
-        // The payout is rounded and stored only after the count finishes. Until then,
-        // sueldoACobrar keeps its previous value.
-        sueldoACobrar = Mathf.RoundToInt(Singleton<GameManager>.Instance.GamePersistentData.GainedCoins * (1f + Singleton<GameManager>.Instance.GamePersistentData.XSueldo));
 
     }
 

@@ -1,4 +1,3 @@
-using System.Text.RegularExpressions;
 using Xunit;
 
 public class MatchTests
@@ -16,7 +15,6 @@ public class MatchTests
 	/// <summary>From the menu, as a player does: the round's fixtures, play, the pre-match screen, the loading screen.</summary>
 	static string ToMatch(Play play)
 	{
-		if (System.IO.File.Exists("/tmp/scratch/direct")) return play.Run("tap PanelPartidos.Show", "tap GameManager.CargarEscena 3", "wait 0.5");
 		string output = play.Run("tap PanelPartidos.Show", "tap PanelPartidos.Show");
 		if (Shown(play, "EventosJuego.gameObject")) output += play.Run("tap EventosJuego.Rechazar");
 		return output + play.Run("tap PanelPrePartido.Continue", "wait 2");
@@ -38,11 +36,11 @@ public class MatchTests
 		return output;
 	}
 
-	/// <summary>Waits for the salary count, then the exit button: back through the loader to the menu.</summary>
+	/// <summary>Waits for the exit button and the end of the salary count, then exits: back through the loader to the menu.</summary>
 	static string Exit(Play play)
 	{
-		for (int i = 0; i < 20 && !(Shown(play, "BotonSalir") && Show(play, "MatchSimulation.sueldoACobrar") != "0"); i++) play.Run("wait 0.5");
-		return play.Run("screen", "tap MatchSimulation.ResetPartido", "wait 2");
+		for (int i = 0; i < 20 && !Shown(play, "BotonSalir"); i++) play.Run("wait 0.5");
+		return play.Run("wait 2", "screen", "tap MatchSimulation.ResetPartido", "wait 2");
 	}
 
 	[Fact]
@@ -53,16 +51,18 @@ public class MatchTests
 			play.NewCareer();
 			play.Run("set GameManager.GamePersistentData.Stamina 0");
 			string fixtures = play.Run("tap PanelPartidos.Show", "screen");
-			Assert.Contains("PanelPartidos/jornadaText: JORNADA 1", fixtures);
+			Assert.Equal("JORNADA 1", Show(play, "PanelPartidos.jornadaText.text"));
 			Assert.Contains(Show(play, "GameManager.ligaJugador.0.Name").ToUpper(), fixtures);
 			Assert.StartsWith("Icono", Show(play, "PanelPartidos.local1Equip.sprite.name"));
 			play.Run("tap PanelPartidos.Show");
 			Assert.True(Shown(play, "PanelNoEnergia.gameObject"));
 			play.Run("set GameManager.GamePersistentData.Stamina 1", "set GameManager.GamePersistentData.AffinityCoach true");
 			string local = Show(play, "GameManager.ligaJugador." + (int.Parse(Show(play, "GameManager.localTemp")) - 1) + ".Name").ToUpper();
-			Assert.Contains("PanelPrePartido/localTeam: " + local, play.Run("tap PanelPartidos.Show", "screen"));
+			play.Run("tap PanelPartidos.Show");
+			Assert.Equal(local, Show(play, "PanelPrePartido.localTeam.text"));
 			Assert.Equal("0", Show(play, "GameManager.GamePersistentData.Stamina"));
-			Assert.Matches("PantallaDeCargar/tips: \\w", play.Run("tap PanelPrePartido.Continue", "screen"));
+			Assert.DoesNotContain("Exception", play.Run("tap PanelPrePartido.Continue"));
+			Assert.Matches("^\\w", Show(play, "PantallaDeCarga.tips.text"));
 			Assert.Equal("False", Show(play, "GameManager.GamePersistentData.AffinityCoach"));
 			Assert.Contains("PanelPartido/NombreLocal: " + local, play.Run("wait 2", "screen"));
 		}
@@ -77,13 +77,13 @@ public class MatchTests
 			ToMatch(play);
 			string team = Show(play, "GameManager.GamePersistentData.Team");
 			string name = Show(play, "GameManager.ligaJugador." + (int.Parse(team) - 1) + ".Name").ToUpper();
-			Assert.Matches("PanelPartido/Nombre(Local|Visitante): " + name, play.Run("screen"));
-			string kickOff = play.Run("tap MatchSimulation.EmpezarPartido", "wait 2", "screen");
-			Assert.Matches("PanelPartido/Tiempo: [1-9]", kickOff);
+			Assert.Contains(name, new[] { Show(play, "MatchSimulation.team1Name.text"), Show(play, "MatchSimulation.team2Name.text") });
+			play.Run("tap MatchSimulation.EmpezarPartido", "wait 2");
+			Assert.Matches("^[1-9]", Show(play, "MatchSimulation.time.text"));
 			string match = PlayToWhistle(play);
 			Assert.DoesNotContain("Exception", match);
+			Assert.Equal("True", Show(play, "MatchSimulation.suplente"));
 			string end = Exit(play);
-			Assert.Contains("SUSTITUIDO", end);
 			Assert.Matches("PanelFin/ResultadoLocal: \\d+", end);
 			Assert.Contains("PanelFin/Participaciones: 3", end);
 			Assert.Contains("PanelFin/PanelValEntrenador/Panel/Text: EL ENTRENADOR ESTÁ MUY DECEPCIONADO", end);
@@ -93,6 +93,22 @@ public class MatchTests
 			Assert.Equal("25", Show(play, "GameManager.GamePersistentData.Aficion"));
 			Assert.Equal("20", Show(play, "GameManager.GamePersistentData.Coins"));
 			Assert.Contains("PanelPrincipal", play.Run("screen"));
+		}
+	}
+
+	[Fact]
+	public void TheExitButtonPaysTheWholeSalaryEvenWhileItsCountIsStillRunning()
+	{
+		using (Play play = new Play())
+		{
+			play.NewCareer();
+			play.Run("set GameManager.GamePersistentData.GainedCoins 100");
+			ToMatch(play);
+			play.Run("tap MatchSimulation.EmpezarPartido");
+			PlayToWhistle(play);
+			for (int i = 0; i < 300 && !Shown(play, "BotonSalir"); i++) play.Run("wait 0.02");
+			play.Run("tap MatchSimulation.ResetPartido", "wait 2");
+			Assert.Equal("100", Show(play, "GameManager.GamePersistentData.Coins"));
 		}
 	}
 
@@ -156,16 +172,17 @@ public class MatchTests
 			ToMatch(play);
 			play.Run("tap MatchSimulation.EmpezarPartido");
 			PlayToWhistle(play);
-			string back = Exit(play) + play.Run("screen");
-			Assert.Matches("PanelPeriodico/titular: \\w", back);
+			Assert.DoesNotContain("Exception", Exit(play));
+			Assert.Matches("^\\w", Show(play, "PanelPeriodico.titular.text"));
 			Assert.Equal("2", Show(play, "GameManager.GamePersistentData.Jornada"));
 			int played = 0;
 			for (int i = 0; i < 16; i++) played += int.Parse(Show(play, "GameManager.ligaJugador." + i + ".PartidosTotales"));
 			Assert.Equal(16, played);
-			play.Run("tap PanelPeriodico.Continuar", "wait 3");
+			Assert.DoesNotContain("Exception", play.Run("tap PanelPeriodico.Continuar", "wait 3"));
 			Assert.Equal("20", Show(play, "GameManager.GamePersistentData.Coins"));
-			Assert.Contains("TopBar/Monedas: 20", play.Run("screen"));
-			Assert.Contains("PanelPartidos/jornadaText: JORNADA 2", play.Run("tap PanelPartidos.Show", "screen"));
+			Assert.Equal("20", Show(play, "TopBar.monedas.text"));
+			play.Run("tap PanelPartidos.Show");
+			Assert.Equal("JORNADA 2", Show(play, "PanelPartidos.jornadaText.text"));
 		}
 	}
 }
