@@ -6,6 +6,7 @@ using UnityEngine;
 /// the level's reach away from where he stood at the kick, at the level's speed. He stays where
 /// the flight ended until GoalKeeper.reset puts him back.
 /// </summary>
+[RequireComponent(typeof(GoalKeeperLevel))]
 public class GoalKeeperHorizontalFly : MonoBehaviour
 {
 	/// <summary>
@@ -48,7 +49,7 @@ public class GoalKeeperHorizontalFly : MonoBehaviour
 			return;
 
 		tiempo += Time.deltaTime;
-		if (tiempo < TiempoReaccion())
+		if (tiempo < nivel.TiempoReaccion)
 			return;
 
 		if (ballTarget == null)
@@ -56,10 +57,10 @@ public class GoalKeeperHorizontalFly : MonoBehaviour
 		if (ballTarget == null || !ballTarget.HayCruce)
 			return;
 
-		float alcance = Alcance();
+		float alcance = nivel.Alcance;
 		float xObjetivo = Mathf.Clamp(ballTarget.PuntoCruce.x, xInicial - alcance, xInicial + alcance);
 		Vector3 posicion = transform.position;
-		float paso = Velocidad() * Time.deltaTime;
+		float paso = nivel.Velocidad * Time.deltaTime;
 		float diferencia = xObjetivo - posicion.x;
 		if (Mathf.Abs(diferencia) <= paso)
 			posicion.x = xObjetivo;
@@ -68,26 +69,5 @@ public class GoalKeeperHorizontalFly : MonoBehaviour
 		else
 			posicion.x -= paso;
 		transform.position = posicion;
-	}
-
-	float TiempoReaccion()
-	{
-		if (nivel != null)
-			return nivel.TiempoReaccion;
-		return 0.35f;
-	}
-
-	float Alcance()
-	{
-		if (nivel != null)
-			return nivel.Alcance;
-		return 1.5f;
-	}
-
-	float Velocidad()
-	{
-		if (nivel != null)
-			return nivel.Velocidad;
-		return 3f;
 	}
 }
