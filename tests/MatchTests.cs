@@ -58,7 +58,7 @@ public class MatchTests
 			Assert.True(Shown(play, "PanelNoEnergia.gameObject"));
 			play.Run("set GameManager.GamePersistentData.Stamina 1", "set GameManager.GamePersistentData.AffinityCoach true");
 			string local = Show(play, "GameManager.ligaJugador." + (int.Parse(Show(play, "GameManager.localTemp")) - 1) + ".Name").ToUpper();
-			play.Run("tap PanelPartidos.Show");
+			Assert.DoesNotContain("Exception", play.Run("tap PanelPartidos.Show"));
 			Assert.Equal(local, Show(play, "PanelPrePartido.localTeam.text"));
 			Assert.Equal("0", Show(play, "GameManager.GamePersistentData.Stamina"));
 			Assert.DoesNotContain("Exception", play.Run("tap PanelPrePartido.Continue"));
