@@ -22,6 +22,8 @@ public sealed class Play : IDisposable
 	/// <summary>Starts the game as the phone does: scene 0 and its first frame.</summary>
 	public void Start()
 	{
+		// The same draws each run, so a test sees the same match every time.
+		UnityEngine.Random.InitState(1);
 		host = new GameHost(output);
 		host.Start();
 	}
