@@ -154,6 +154,10 @@ public class MatchTests
 				Exit(play);
 				Assert.Equal(match == 3 ? 1 : 0, UM_AdManager.InterstitialsShown);
 				play.Run("tap PanelPeriodico.Continuar");
+				Assert.Equal(match == 3, Shown(play, "PopUpOferta.gameObject"));
+				Assert.Equal(match == 1, Shown(play, "TutorialTienda.gameObject"));
+				if (match == 1) play.Run("tap TutorialTienda.Boton1", "tap TutorialTienda.Boton0", "tap TutorialTienda.Boton2", "tap TutorialTienda.Boton3",
+					"tap TutorialTienda.Boton4", "tap TutorialTienda.Boton5", "tap TutorialTienda.Boton6", "tap TutorialTienda.BotonFinal", "wait 1");
 			}
 			play.Run("set GameManager.GamePersistentData.AddFree true");
 			ToMatch(play);
@@ -183,6 +187,30 @@ public class MatchTests
 			Assert.Equal("20", Show(play, "TopBar.monedas.text"));
 			play.Run("tap PanelPartidos.Show");
 			Assert.Equal("JORNADA 2", Show(play, "PanelPartidos.jornadaText.text"));
+		}
+	}
+
+	[Fact]
+	public void TheEventRuleOpensTheBriefcaseWhoseCoinsArePaidAndAFailedDealMakesTheNews()
+	{
+		using (Play play = new Play())
+		{
+			play.NewCareer();
+			play.Run("set GameManager.GamePersistentData.PlusEventos true", "set GameManager.GamePersistentData.JornadasSinEventos 2", "tap PanelPartidos.Show", "tap PanelPartidos.Show");
+			Assert.True(Shown(play, "EventosJuego.gameObject"));
+			Assert.False(Shown(play, "PanelPrePartido.gameObject"));
+			play.Run("tap EventosJuego.Aceptar");
+			Assert.Equal("500", Show(play, "GameManager.GamePersistentData.Coins"));
+			Assert.Equal("True", Show(play, "GameManager.maletin"));
+			Assert.True(Shown(play, "PanelPrePartido.gameObject"));
+			play.Run("tap PanelPrePartido.Continue", "wait 2", "tap MatchSimulation.EmpezarPartido");
+			PlayToWhistle(play);
+			play.Run("set GameManager.maletinFail true");
+			Exit(play);
+			Assert.True(Shown(play, "EventosJuego.gameObject"));
+			play.Run("tap EventosJuego.ContinuarMaletinFail", "wait 1");
+			Assert.Equal("False", Show(play, "GameManager.maletinFail"));
+			Assert.StartsWith("¡ESCÁNDALO!", Show(play, "PanelPeriodico.titular.text"));
 		}
 	}
 }
