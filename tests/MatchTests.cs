@@ -213,4 +213,26 @@ public class MatchTests
 			Assert.StartsWith("¡ESCÁNDALO!", Show(play, "PanelPeriodico.titular.text"));
 		}
 	}
+
+	[Fact]
+	public void BelowCoach25ThePlayerStartsOnTheBenchAndComesOnFromMinute66AndFrom95HeIsCaptain()
+	{
+		using (Play play = new Play())
+		{
+			play.NewCareer();
+			play.Run("set GameManager.GamePersistentData.Entrenador 20");
+			ToMatch(play);
+			Assert.Equal("True", Show(play, "GameManager.GamePersistentData.Suplente"));
+			Assert.Equal("False", Show(play, "GameManager.GamePersistentData.Capitan"));
+			play.Run("tap MatchSimulation.EmpezarPartido");
+			for (int i = 0; i < 300 && int.Parse(Show(play, "MatchSimulation.tiempo")) < 65; i++) play.Run("wait 0.5");
+			Assert.Equal("True", Show(play, "MatchSimulation.suplente"));
+			PlayToWhistle(play);
+			Assert.Equal("False", Show(play, "GameManager.GamePersistentData.Suplente"));
+			Exit(play);
+			play.Run("tap PanelPeriodico.Continuar", "set GameManager.GamePersistentData.Entrenador 95");
+			ToMatch(play);
+			Assert.Equal("True", Show(play, "GameManager.GamePersistentData.Capitan"));
+		}
+	}
 }
