@@ -40,13 +40,9 @@ namespace UnityEngine
 		public static string GetString(string key, string def) { string v; return Store.TryGetValue(key, out v) ? v : def; }
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int def) { int v; return int.TryParse(GetString(key, null), out v) ? v : def; }
-		public static float GetFloat(string key) { float v; return float.TryParse(GetString(key, null), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out v) ? v : 0f; }
 		public static void SetString(string key, string value) { Store[key] = value; dirty = true; }
 		public static void SetInt(string key, int value) { SetString(key, value.ToString()); }
-		public static void SetFloat(string key, float value) { SetString(key, value.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
-		public static void DeleteKey(string key) { Store.Remove(key); dirty = true; }
 		public static void DeleteAll() { Store.Clear(); dirty = true; }
-		public static void Save() { dirty = true; Flush(); }
 
 		internal static void Flush()
 		{
