@@ -205,7 +205,7 @@ public class GameHost
 	/// <summary>A target is a component type or an object name of the loaded scenes; active ones come first.</summary>
 	private static object Resolve(string name)
 	{
-		Type type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetTypes().FirstOrDefault(t => t.Name == name && typeof(Component).IsAssignableFrom(t))).FirstOrDefault(t => t != null);
+		Type type = Description.FindType(name);
 		GameObject[] all = Engine.AllObjects().OrderBy(g => g.activeInHierarchy ? 0 : 1).ToArray();
 		if (type != null)
 		{
