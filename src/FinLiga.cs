@@ -511,10 +511,12 @@ public class FinLiga : MonoBehaviour {
 		// later starts the new season with this divisio.
 		Singleton<GameManager>.Instance.tempEquipo = Singleton<GameManager>.Instance.ligaJugador [Singleton<GameManager>.Instance.GamePersistentData.Team-1].Key;
 		divisio = Singleton<GameManager>.Instance.ligaJugador [Singleton<GameManager>.Instance.GamePersistentData.Team-1].Division;
-		Singleton<GameManager> .Instance.ActualizarLigas (Singleton<GameManager>.Instance.ligaJugador [Singleton<GameManager>.Instance.GamePersistentData.Team-1].LeagueName);
 		// EquiposInteresados chooses the key of one interested club per country. The loop below
-		// finds each of those clubs across that country's three divisions.
+		// finds each of those clubs across that country's three divisions. It runs before
+		// ActualizarLigas, whose reload replaces the rows ligaJugador may share, so it still reads
+		// the player's own row with the updated Division.
 		Singleton<GameManager>.Instance.EquiposInteresados ();
+		Singleton<GameManager> .Instance.ActualizarLigas (Singleton<GameManager>.Instance.ligaJugador [Singleton<GameManager>.Instance.GamePersistentData.Team-1].LeagueName);
 			
 		// Each country's three 16-team tables are scanned, and a later match overwrites an earlier
 		// one. If a key matches no club, the name, division and kit remain from the previous call,

@@ -127,7 +127,7 @@ public class TeamsInfo
 		}
 	}
 
-	private int clasificacion;
+	public int clasificacion;
 
 	public int Clasificacion {
 		get {
