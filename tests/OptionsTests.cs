@@ -8,14 +8,6 @@ using Xunit;
 
 public class OptionsTests
 {
-	/// <summary>The values shown, one a line, joined by spaces.</summary>
-	private static string Show(Play play, params string[] members)
-	{
-		List<string> values = new List<string>();
-		foreach (string member in members) values.Add(play.Run("show " + member).Trim());
-		return string.Join(" ", values);
-	}
-
 	/// <summary>Moves the saved exit time back, as if the last quit was that many hours ago.</summary>
 	private static void LeftHoursAgo(Play play, double hours)
 	{
@@ -36,27 +28,27 @@ public class OptionsTests
 		{
 			play.NewCareer();
 			play.Run("tap Opciones.Show");
-			Assert.Equal("1 1 1", Show(play, "SliderSound.Slider.value", "SliderMusic.Slider.value", "SliderVfx.Slider.value"));
+			Assert.Equal("1 1 1", play.Show("SliderSound.Slider.value", "SliderMusic.Slider.value", "SliderVfx.Slider.value"));
 			play.Run("set SliderSound.Slider.value 0", "set SliderMusic.Slider.value 0", "set SliderVfx.Slider.value 0", "wait 0.1");
-			Assert.Equal("True True True False False", Show(play, "AudioManager.EffectSoundMuted", "AudioManager.AmbientSoundMuted",
+			Assert.Equal("True True True False False", play.Show("AudioManager.EffectSoundMuted", "AudioManager.AmbientSoundMuted",
 				"AudioManager.MusicMuted", "AudioManager.MusicAudioSource.isPlaying", "GameManager.Vfx"));
 			play.Run("set SliderMusic.Slider.value 1", "wait 0.1");
-			Assert.Equal("False True", Show(play, "AudioManager.MusicMuted", "AudioManager.MusicAudioSource.isPlaying"));
+			Assert.Equal("False True", play.Show("AudioManager.MusicMuted", "AudioManager.MusicAudioSource.isPlaying"));
 			play.Run("set SliderMusic.Slider.value 0", "wait 0.1", "quit");
 			play.Start();
 			play.ToMenu();
 			play.Run("tap Opciones.Show");
-			Assert.Equal("0 0 0 True", Show(play, "SliderSound.Slider.value", "SliderMusic.Slider.value", "SliderVfx.Slider.value", "AudioManager.MusicMuted"));
+			Assert.Equal("0 0 0 True", play.Show("SliderSound.Slider.value", "SliderMusic.Slider.value", "SliderVfx.Slider.value", "AudioManager.MusicMuted"));
 
 			play.Run("set GameManager.ligaEspanola3.0.puntos 9", "set GameManager.botasCompradas.1.comprado true", "tap Opciones.ResetPartida");
-			Assert.Equal("True", Show(play, "PanelConfirmacion.activeSelf"));
+			Assert.Equal("True", play.Show("PanelConfirmacion.activeSelf"));
 			play.Run("tap Opciones.Respuesta No");
-			Assert.Equal("False True", Show(play, "PanelConfirmacion.activeSelf", "GameManager.GamePersistentData.Iniciado"));
+			Assert.Equal("False True", play.Show("PanelConfirmacion.activeSelf", "GameManager.GamePersistentData.Iniciado"));
 			play.Run("tap Opciones.ResetPartida", "tap Opciones.Respuesta Si");
 			Assert.False(PlayerPrefs.HasKey("GamePersistentData"));
-			Assert.Equal("False 0 False", Show(play, "GameManager.GamePersistentData.Iniciado", "GameManager.ligaEspanola3.0.puntos", "GameManager.botasCompradas.1.comprado"));
+			Assert.Equal("False 0 False", play.Show("GameManager.GamePersistentData.Iniciado", "GameManager.ligaEspanola3.0.puntos", "GameManager.botasCompradas.1.comprado"));
 			play.ToMenu();
-			Assert.Equal("True", Show(play, "PanelInicioJuego.gameObject.activeSelf"));
+			Assert.Equal("True", play.Show("PanelInicioJuego.gameObject.activeSelf"));
 		}
 	}
 
@@ -73,7 +65,7 @@ public class OptionsTests
 			play.Start();
 			play.ToMenu();
 			Assert.Equal(0, Pending());
-			Assert.Equal("True True True", Show(play, "GameManager.GamePersistentData.NotificationReward", "PanelPopUp.gameObject.activeSelf", "PanelPopUp.mensajeRegreso.activeSelf"));
+			Assert.Equal("True True True", play.Show("GameManager.GamePersistentData.NotificationReward", "PanelPopUp.gameObject.activeSelf", "PanelPopUp.mensajeRegreso.activeSelf"));
 
 			quit = play.Run("tap GameManager.RestarEnergia 3", "wait 1", "quit");
 			// Full again in three recharges of 30 minutes, less the real time the commands took.
@@ -82,7 +74,7 @@ public class OptionsTests
 			LeftHoursAgo(play, 11.99);
 			play.Start();
 			play.ToMenu();
-			Assert.Equal("False False", Show(play, "GameManager.GamePersistentData.NotificationReward", "PanelPopUp.gameObject.activeSelf"));
+			Assert.Equal("False False", play.Show("GameManager.GamePersistentData.NotificationReward", "PanelPopUp.gameObject.activeSelf"));
 		}
 	}
 }

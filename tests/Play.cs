@@ -36,6 +36,20 @@ public sealed class Play : IDisposable
 		return output.ToString().Substring(mark);
 	}
 
+	/// <summary>The values the show command prints, each trimmed, joined by spaces.</summary>
+	public string Show(params string[] members)
+	{
+		string[] values = new string[members.Length];
+		for (int i = 0; i < members.Length; i++) values[i] = Run("show " + members[i]).Trim();
+		return string.Join(" ", values);
+	}
+
+	/// <summary>Whether the object is active in the loaded scenes.</summary>
+	public bool Shown(string target)
+	{
+		return Show(target + ".activeInHierarchy") == "True";
+	}
+
 	/// <summary>From a first start, through the boot screen's touch, into the main menu.</summary>
 	public string ToMenu()
 	{

@@ -3,11 +3,6 @@ using Xunit;
 
 public class SeasonTests
 {
-	static string Show(Play play, string member)
-	{
-		return play.Run("show " + member).Trim();
-	}
-
 	/// <summary>Points that put the club in slot team at that position of the 16 (the others tie in slot order).</summary>
 	static string[] Points(int team, int position)
 	{
@@ -21,7 +16,7 @@ public class SeasonTests
 	static string KeyAt(Play play, int team, int position, int at)
 	{
 		int other = at < position ? at - 1 : at - 2;
-		return Show(play, "GameManager.ligaJugador." + (other < team - 1 ? other : other + 1) + ".Key");
+		return play.Show("GameManager.ligaJugador." + (other < team - 1 ? other : other + 1) + ".Key");
 	}
 
 	/// <summary>Puts the career in that Spanish division (club of slot 5) at the end of round 30 in that position,
@@ -29,7 +24,7 @@ public class SeasonTests
 	static string EndOfSeason(Play play, int division, int position)
 	{
 		play.NewCareer();
-		play.Run("set GameManager.tempEquipo " + Show(play, "GameManager.ligaEspanola" + division + ".4.Key"), "tap GameManager.EmpezarNuevaLiga España " + division,
+		play.Run("set GameManager.tempEquipo " + play.Show("GameManager.ligaEspanola" + division + ".4.Key"), "tap GameManager.EmpezarNuevaLiga España " + division,
 			"set GameManager.GamePersistentData.Jornada 31");
 		play.Run(Points(5, position));
 		play.Run("set GameManager.ligaJugador.0.totalPartidos 30");
@@ -42,9 +37,9 @@ public class SeasonTests
 		using (Play play = new Play())
 		{
 			play.NewCareer();
-			int team = int.Parse(Show(play, "GameManager.GamePersistentData.Team"));
-			string key = Show(play, "GameManager.ligaJugador." + (team - 1) + ".Key");
-			string name = Show(play, "GameManager.ligaJugador." + (team - 1) + ".Name");
+			int team = int.Parse(play.Show("GameManager.GamePersistentData.Team"));
+			string key = play.Show("GameManager.ligaJugador." + (team - 1) + ".Key");
+			string name = play.Show("GameManager.ligaJugador." + (team - 1) + ".Name");
 			play.Run("set GameManager.GamePersistentData.Jornada 31", "set GameManager.GamePersistentData.Stamina 2");
 			play.Run(Points(team, 1));
 			// The last round's table, then the phone closes before the end of the season is seen.
@@ -53,7 +48,7 @@ public class SeasonTests
 			play.ToMenu();
 			string end = play.Run("tap PanelPartidos.Show", "screen");
 			Assert.Contains("FinLiga/PantallaFinLiga/Mensaje: ¡Campeones!\nHabéis ganado la 3ª división de España.\n\n¡Ascenso a la 2ª división de España!", end.Replace("\r", ""));
-			Assert.Equal("True", Show(play, "FinLiga.imagenCopa.activeSelf"));
+			Assert.Equal("True", play.Show("FinLiga.imagenCopa.activeSelf"));
 			string moves = play.Run("tap FinLiga.BotonContinueAPantallaDeAscensosYDespcensos", "screen");
 			Assert.Contains("FinLiga/PantallaDeAscensos/Sube3a21: " + name, moves);
 			string offers = play.Run("tap FinLiga.OfertasFinTemporada", "screen");
@@ -63,17 +58,17 @@ public class SeasonTests
 			Assert.DoesNotContain("Exception", play.Run("tap FinLiga.BotonContinuar", "wait 1"));
 			// The drawn moves of the other two divisions are applied too.
 			foreach (string[] move in new[] { new[] { "sube2a11", "1" }, new[] { "baja1a22", "2" }, new[] { "baja2a31", "3" } })
-				Assert.Contains("\"name\":\"" + Show(play, "FinLiga." + move[0] + ".text") + "\"", Show(play, "GameManager.ligaEspanola" + move[1]));
+				Assert.Contains("\"name\":\"" + play.Show("FinLiga." + move[0] + ".text") + "\"", play.Show("GameManager.ligaEspanola" + move[1]));
 			play.Run("tap PanelPartidos.Show");
-			Assert.Equal("JORNADA 1", Show(play, "PanelPartidos.jornadaText.text"));
+			Assert.Equal("JORNADA 1", play.Show("PanelPartidos.jornadaText.text"));
 			Assert.Contains(name.ToUpper(), play.Run("screen"));
 			play.Run("quit");
 			play.Start();
 			play.ToMenu();
-			team = int.Parse(Show(play, "GameManager.GamePersistentData.Team"));
-			Assert.Equal(key, Show(play, "GameManager.ligaJugador." + (team - 1) + ".Key"));
-			Assert.Equal("2", Show(play, "GameManager.ligaJugador." + (team - 1) + ".Division"));
-			Assert.Equal("1 19 15", Show(play, "GameManager.GamePersistentData.Jornada") + " " + Show(play, "GameManager.GamePersistentData.Edad") + " " + Show(play, "GameManager.GamePersistentData.Stamina"));
+			team = int.Parse(play.Show("GameManager.GamePersistentData.Team"));
+			Assert.Equal(key, play.Show("GameManager.ligaJugador." + (team - 1) + ".Key"));
+			Assert.Equal("2", play.Show("GameManager.ligaJugador." + (team - 1) + ".Division"));
+			Assert.Equal("1 19 15", play.Show("GameManager.GamePersistentData.Jornada") + " " + play.Show("GameManager.GamePersistentData.Edad") + " " + play.Show("GameManager.GamePersistentData.Stamina"));
 		}
 	}
 
@@ -93,15 +88,15 @@ public class SeasonTests
 			Assert.StartsWith(message, shown);
 			if (move != "") Assert.Contains(move, shown);
 			else Assert.DoesNotMatch("¡Ascenso|baja a la", shown);
-			string key = Show(play, "GameManager.ligaJugador.4.Key");
+			string key = play.Show("GameManager.ligaJugador.4.Key");
 			string other = partner == 0 ? "" : KeyAt(play, 5, position, partner);
 			play.Run("tap FinLiga.BotonContinueAPantallaDeAscensosYDespcensos", "tap FinLiga.OfertasFinTemporada", "tap FinLiga.BotonContinuar", "wait 1");
-			int team = int.Parse(Show(play, "GameManager.GamePersistentData.Team"));
-			Assert.Equal(key, Show(play, "GameManager.ligaJugador." + (team - 1) + ".Key"));
-			string table = Show(play, "GameManager.ligaJugador");
-			Assert.Equal(Show(play, "GameManager.ligaEspanola" + next), table);
+			int team = int.Parse(play.Show("GameManager.GamePersistentData.Team"));
+			Assert.Equal(key, play.Show("GameManager.ligaJugador." + (team - 1) + ".Key"));
+			string table = play.Show("GameManager.ligaJugador");
+			Assert.Equal(play.Show("GameManager.ligaEspanola" + next), table);
 			Assert.DoesNotMatch("\"(puntos|totalPartidos)\":[1-9]", table);
-			if (partner != 0) Assert.Contains("\"key\":" + other + ",", Show(play, "GameManager.ligaEspanola" + partnerDivision));
+			if (partner != 0) Assert.Contains("\"key\":" + other + ",", play.Show("GameManager.ligaEspanola" + partnerDivision));
 		}
 	}
 
@@ -115,14 +110,14 @@ public class SeasonTests
 				"set GameManager.GamePersistentData.Aficion 80", "tap FinLiga.BotonContinueAPantallaDeAscensosYDespcensos");
 			string offers = play.Run("tap FinLiga.OfertasFinTemporada", "screen");
 			for (int i = 1; i <= 4; i++) Assert.Contains("Oferta" + i + "/Division: División: 2", offers);
-			string club = Show(play, "FinLiga.oferta1.text");
-			string salary = Show(play, "FinLiga.sueldoOferta1.text").Replace("Sueldo: ", "");
+			string club = play.Show("FinLiga.oferta1.text");
+			string salary = play.Show("FinLiga.sueldoOferta1.text").Replace("Sueldo: ", "");
 			play.Run("tap FinLiga.BotonFichaje1", "wait 1");
-			int team = int.Parse(Show(play, "GameManager.GamePersistentData.Team"));
-			Assert.Equal(club, Show(play, "GameManager.ligaJugador." + (team - 1) + ".Name"));
-			Assert.Equal(Show(play, "GameManager.ligaAlemana2"), Show(play, "GameManager.ligaJugador"));
-			Assert.Equal(salary + " 30 1", Show(play, "GameManager.GamePersistentData.GainedCoins") + " " + Show(play, "GameManager.GamePersistentData.Aficion") + " " + Show(play, "GameManager.GamePersistentData.Jornada"));
-			Assert.Equal("True", Show(play, "PanelPopUp.mensajeFichaje.activeSelf"));
+			int team = int.Parse(play.Show("GameManager.GamePersistentData.Team"));
+			Assert.Equal(club, play.Show("GameManager.ligaJugador." + (team - 1) + ".Name"));
+			Assert.Equal(play.Show("GameManager.ligaAlemana2"), play.Show("GameManager.ligaJugador"));
+			Assert.Equal(salary + " 30 1", play.Show("GameManager.GamePersistentData.GainedCoins") + " " + play.Show("GameManager.GamePersistentData.Aficion") + " " + play.Show("GameManager.GamePersistentData.Jornada"));
+			Assert.Equal("True", play.Show("PanelPopUp.mensajeFichaje.activeSelf"));
 		}
 	}
 }

@@ -9,19 +9,9 @@ public class ShotTests
 {
 	const string Straight = "swipe 540 240 540 1000 0.3";
 
-	static string Show(Play play, string member)
-	{
-		return play.Run("show " + member).Trim();
-	}
-
-	static bool Shown(Play play, string target)
-	{
-		return Show(play, target + ".activeInHierarchy") == "True";
-	}
-
 	static Vector3 V(Play play, string member)
 	{
-		JObject v = JObject.Parse(Show(play, member));
+		JObject v = JObject.Parse(play.Show(member));
 		return new Vector3((float)v["x"], (float)v["y"], (float)v["z"]);
 	}
 
@@ -46,15 +36,15 @@ public class ShotTests
 	static void KickOff(Play play)
 	{
 		play.Run("tap PanelPartidos.Show", "tap PanelPartidos.Show");
-		if (Shown(play, "EventosJuego.gameObject")) play.Run("tap EventosJuego.Rechazar");
+		if (play.Shown("EventosJuego.gameObject")) play.Run("tap EventosJuego.Rechazar");
 		play.Run("tap PanelPrePartido.Continue", "wait 2", "tap MatchSimulation.EmpezarPartido", "set MatchSimulation.liderazgo 100");
 	}
 
 	static void NextChance(Play play)
 	{
-		for (int i = 0; i < 500 && Shown(play, "PanelPartido"); i++) play.Run("wait 0.2");
-		Assert.False(Shown(play, "PanelPartido"));
-		Assert.Equal("True", Show(play, "MatchSimulation.jugadaActiva"));
+		for (int i = 0; i < 500 && play.Shown("PanelPartido"); i++) play.Run("wait 0.2");
+		Assert.False(play.Shown("PanelPartido"));
+		Assert.Equal("True", play.Show("MatchSimulation.jugadaActiva"));
 	}
 
 	static Vector3 Shoot(Play play, string swipe)
@@ -65,13 +55,13 @@ public class ShotTests
 
 	static void BackToTheMatch(Play play)
 	{
-		Assert.True(Shown(play, "PanelPartido"));
-		Assert.Equal("False", Show(play, "MatchSimulation.jugadaActiva"));
-		Assert.Equal("PASE", Show(play, "JugadorMover.currentMove"));
+		Assert.True(play.Shown("PanelPartido"));
+		Assert.Equal("False", play.Show("MatchSimulation.jugadaActiva"));
+		Assert.Equal("PASE", play.Show("JugadorMover.currentMove"));
 		Assert.Equal(0f, Flat(V(play, "Rigidbody.velocity")));
-		int minute = int.Parse(Show(play, "MatchSimulation.tiempo"));
+		int minute = int.Parse(play.Show("MatchSimulation.tiempo"));
 		play.Run("wait 0.7");
-		Assert.True(int.Parse(Show(play, "MatchSimulation.tiempo")) > minute || !Shown(play, "PanelPartido"));
+		Assert.True(int.Parse(play.Show("MatchSimulation.tiempo")) > minute || !play.Shown("PanelPartido"));
 	}
 
 	[Fact]
@@ -84,7 +74,7 @@ public class ShotTests
 			Vector3 ball = V(play, "BallGuapa.transform.position");
 			Vector3 goal = V(play, "Porteria.transform.position");
 			play.Run("event AnimationEvents.EnableGesture", Straight);
-			Assert.Equal("False", Show(play, "ShootGestureListener.canShoot"));
+			Assert.Equal("False", play.Show("ShootGestureListener.canShoot"));
 			Assert.DoesNotContain("Exception", play.Run("event AnimationEvents.ChutarPelota"));
 			Vector3 v = V(play, "Rigidbody.velocity");
 			Assert.InRange(Flat(v), 18f, 28f);
@@ -109,12 +99,12 @@ public class ShotTests
 				"swipe 540 1000 540 1800 0.3", "swipe 540 240 540 1000 5.5", "swipe 540 240 1080 1920 0.3", "swipe 540 240 0 1900 0.3" })
 			{
 				play.Run(swipe);
-				Assert.Equal(swipe + "True", swipe + Show(play, "ShootGestureListener.canShoot"));
-				Assert.Equal("null", Show(play, "Pelota.currentShoot"));
+				Assert.Equal(swipe + "True", swipe + play.Show("ShootGestureListener.canShoot"));
+				Assert.Equal("null", play.Show("Pelota.currentShoot"));
 			}
 			play.Run("swipe 600 300 700 1100 0.3");
-			Assert.Equal("False", Show(play, "ShootGestureListener.canShoot"));
-			Assert.NotEqual("null", Show(play, "Pelota.currentShoot"));
+			Assert.Equal("False", play.Show("ShootGestureListener.canShoot"));
+			Assert.NotEqual("null", play.Show("Pelota.currentShoot"));
 		}
 	}
 
@@ -125,10 +115,10 @@ public class ShotTests
 		{
 			Match(play, true, "set GameManager.GamePersistentData.Potencia 60", "set GameManager.GamePersistentData.Precision 100");
 			NextChance(play);
-			Assert.Equal("86", Show(play, "Pelota.fuerza"));
-			Assert.Equal("0", Show(play, "Pelota.rangoPrecision"));
+			Assert.Equal("86", play.Show("Pelota.fuerza"));
+			Assert.Equal("0", play.Show("Pelota.rangoPrecision"));
 			Vector3 quick = Shoot(play, Straight);
-			Assert.Equal("{\"x\":0.0,\"y\":0.0,\"z\":0.0}", Show(play, "ConstantForce.force").Replace("-", ""));
+			Assert.Equal("{\"x\":0.0,\"y\":0.0,\"z\":0.0}", play.Show("ConstantForce.force").Replace("-", ""));
 			Vector3 slower = Shoot(play, "swipe 540 240 540 1000 0.8");
 			Vector3 slow = Shoot(play, "swipe 540 240 540 1000 1.5");
 			Assert.InRange(Flat(quick), 23.0f, 23.3f);
@@ -150,18 +140,18 @@ public class ShotTests
 		using (Play play = new Play())
 		{
 			Match(play, true, "set GameManager.GamePersistentData.Resistencia 100");
-			string side = Show(play, "MatchSimulation.jugadorLocal") == "True" ? "MatchSimulation.team1Gol" : "MatchSimulation.team2Gol";
+			string side = play.Show("MatchSimulation.jugadorLocal") == "True" ? "MatchSimulation.team1Gol" : "MatchSimulation.team2Gol";
 			NextChance(play);
 			Shoot(play, Straight);
 			play.Run("wait 0.8", "collide GolDetection GhostBall 0 0 1");
-			Assert.Equal("1", Show(play, side));
-			Assert.Equal("True", Show(play, "MatchSimulation.goal"));
-			Assert.Contains("GOL", Show(play, "Mensaje.Text.text"));
+			Assert.Equal("1", play.Show(side));
+			Assert.Equal("True", play.Show("MatchSimulation.goal"));
+			Assert.Contains("GOL", play.Show("Mensaje.Text.text"));
 			play.Run("wait 1.5");
-			Assert.True(Shown(play, "CamaraCelebracion") && Shown(play, "PasarCelebracion"));
+			Assert.True(play.Shown("CamaraCelebracion") && play.Shown("PasarCelebracion"));
 			Assert.DoesNotContain("Exception", play.Run("tap JugadorMover.StopCelebration"));
-			Assert.Equal("1", Show(play, "MatchSimulation.golesJugador"));
-			Assert.Contains("     ", Show(play, "MatchSimulation.resultado.text"));
+			Assert.Equal("1", play.Show("MatchSimulation.golesJugador"));
+			Assert.Contains("     ", play.Show("MatchSimulation.resultado.text"));
 			BackToTheMatch(play);
 			foreach (string contact in new[] { "collide BallGuapa Goalkeeper", "collide CuerpoDefensa Ball", "collide PiernasDefensas Ball", "collide PelotaFantasma Fuera" })
 			{
@@ -170,9 +160,9 @@ public class ShotTests
 				Assert.DoesNotContain("Exception", play.Run("wait 0.6", contact, "wait 1.6"));
 				BackToTheMatch(play);
 			}
-			Assert.Equal("1", Show(play, side));
-			Assert.Equal("1", Show(play, "MatchSimulation.aciertos"));
-			Assert.Equal("5", Show(play, "MatchSimulation.numParticipaciones"));
+			Assert.Equal("1", play.Show(side));
+			Assert.Equal("1", play.Show("MatchSimulation.aciertos"));
+			Assert.Equal("5", play.Show("MatchSimulation.numParticipaciones"));
 		}
 	}
 
@@ -195,34 +185,34 @@ public class ShotTests
 		using (Play play = new Play())
 		{
 			Match(play, true, "set GameManager.GamePersistentData.Resistencia 100");
-			string side = Show(play, "MatchSimulation.jugadorLocal") == "True" ? "MatchSimulation.team1Gol" : "MatchSimulation.team2Gol";
+			string side = play.Show("MatchSimulation.jugadorLocal") == "True" ? "MatchSimulation.team1Gol" : "MatchSimulation.team2Gol";
 			ChanceWithTeammate(play, false);
 			play.Run("collide CompaneroCuerpo Ball");
-			Assert.Equal("True", Show(play, "MatchSimulation.pase"));
+			Assert.Equal("True", play.Show("MatchSimulation.pase"));
 			play.Run("wait 2.1");
-			Assert.Equal("1", Show(play, "MatchSimulation.pasesJugador"));
+			Assert.Equal("1", play.Show("MatchSimulation.pasesJugador"));
 			BackToTheMatch(play);
 			ChanceWithTeammate(play, true);
 			Vector3 mate = V(play, "Companero1.transform.position");
 			play.Run("trigger CompaneroCabeza Ball", "collide CompaneroCabeza Ball");
 			Vector3 header = V(play, "Rigidbody.velocity");
 			Assert.True(FlatAngle(header, V(play, "ObjetivoIzq.transform.position") - mate) < 1 || FlatAngle(header, V(play, "ObjetivoDer.transform.position") - mate) < 1);
-			Assert.Equal("2", Show(play, "MatchSimulation.pasesJugador"));
+			Assert.Equal("2", play.Show("MatchSimulation.pasesJugador"));
 			play.Run("wait 0.5", "collide GolDetection GhostBall 0 0 1", "wait 1");
-			Assert.Contains("ASIST", Show(play, "Mensaje.Text.text"));
+			Assert.Contains("ASIST", play.Show("Mensaje.Text.text"));
 			play.Run("tap JugadorMover.StopCelebration");
-			Assert.Equal("1", Show(play, "MatchSimulation.asistenciasJugador"));
-			Assert.Equal("0", Show(play, "MatchSimulation.golesJugador"));
-			Assert.Equal("1", Show(play, side));
+			Assert.Equal("1", play.Show("MatchSimulation.asistenciasJugador"));
+			Assert.Equal("0", play.Show("MatchSimulation.golesJugador"));
+			Assert.Equal("1", play.Show(side));
 			BackToTheMatch(play);
 			ChanceWithTeammate(play, true);
 			play.Run("collide CompaneroPies Ball");
-			Assert.Equal("3", Show(play, "MatchSimulation.pasesJugador"));
+			Assert.Equal("3", play.Show("MatchSimulation.pasesJugador"));
 			Assert.DoesNotContain("Exception", play.Run("event AtacanteAnimationEvents.ChutarPelota"));
 			Assert.True(Flat(V(play, "Rigidbody.velocity")) > 5);
 			play.Run("wait 3.1");
 			BackToTheMatch(play);
-			Assert.Equal("3", Show(play, "MatchSimulation.aciertos"));
+			Assert.Equal("3", play.Show("MatchSimulation.aciertos"));
 		}
 	}
 
@@ -237,16 +227,16 @@ public class ShotTests
 			{
 				if (match > 0)
 				{
-					for (int i = 0; i < 20 && !Shown(play, "BotonSalir"); i++) play.Run("wait 0.5");
+					for (int i = 0; i < 20 && !play.Shown("BotonSalir"); i++) play.Run("wait 0.5");
 					play.Run("wait 2", "tap MatchSimulation.ResetPartido", "wait 2", "tap PanelPeriodico.Continuar");
 					KickOff(play);
 				}
 				play.Run("set MatchSimulation.capitan true", "set MatchSimulation.opcionesDeJugar 2", "set MatchSimulation.resistencia 99");
 				while (seen.Count < 7)
 				{
-					for (int i = 0; i < 500 && Shown(play, "PanelPartido"); i++) play.Run("wait 0.2");
-					if (Shown(play, "PanelFin") || Shown(play, "PanelPartido")) break;
-					string kind = Show(play, "JugadorMover.currentMove");
+					for (int i = 0; i < 500 && play.Shown("PanelPartido"); i++) play.Run("wait 0.2");
+					if (play.Shown("PanelFin") || play.Shown("PanelPartido")) break;
+					string kind = play.Show("JugadorMover.currentMove");
 					if (seen.Add(kind.Replace("_IZQ", "").Replace("_DER", ""))) TakePlay(play, kind);
 					play.Run("collide PelotaFantasma Fuera", "wait 1.2");
 				}
@@ -282,14 +272,14 @@ public class ShotTests
 		{
 			Match(play, false);
 			NextChance(play);
-			Assert.True(Shown(play, "Tutorial.gameObject") && Shown(play, "Paso1"));
+			Assert.True(play.Shown("Tutorial.gameObject") && play.Shown("Paso1"));
 			play.Run("event AnimationEvents.EnableGesture", Straight);
-			Assert.Equal("null", Show(play, "Pelota.currentShoot"));
+			Assert.Equal("null", play.Show("Pelota.currentShoot"));
 			Assert.DoesNotContain("Exception", play.Run("tap Tutorial.BotonPaso1", "tap Tutorial.BotonPaso2", "tap Tutorial.BotonPaso3"));
-			Assert.True(Shown(play, "Paso4"));
+			Assert.True(play.Shown("Paso4"));
 			play.Run("tap Tutorial.BotonPaso4");
-			Assert.False(Shown(play, "Tutorial.gameObject"));
-			Assert.Equal("True", Show(play, "GameManager.GamePersistentData.Tutorial"));
+			Assert.False(play.Shown("Tutorial.gameObject"));
+			Assert.Equal("True", play.Show("GameManager.GamePersistentData.Tutorial"));
 			play.Run(Straight, "event AnimationEvents.ChutarPelota");
 			Assert.True(Flat(V(play, "Rigidbody.velocity")) > 15);
 			play.Run("wait 4.6");

@@ -15,15 +15,10 @@ public class TrainingTests
 		return play;
 	}
 
-	static string Show(Play play, string member)
-	{
-		return play.Run("show " + member).Trim();
-	}
-
 	static string Stars(Play play)
 	{
 		string stars = "";
-		for (int i = 0; i < 3; i++) stars += Show(play, "PanelFinEntrenamiento.stars." + i + ".sprite.name") == "EstrellaBien" ? "*" : "-";
+		for (int i = 0; i < 3; i++) stars += play.Show("PanelFinEntrenamiento.stars." + i + ".sprite.name") == "EstrellaBien" ? "*" : "-";
 		return stars;
 	}
 
@@ -34,12 +29,12 @@ public class TrainingTests
 		{
 			play.NewCareer();
 			play.Run("tap MainMenuManager.Show 2", "wait 1", "set GameManager.GamePersistentData.Stamina 0", "tap PanelEntrenar.Entreno 1");
-			Assert.Equal("True", Show(play, "PanelNoEnergia.gameObject.activeSelf"));
+			Assert.Equal("True", play.Show("PanelNoEnergia.gameObject.activeSelf"));
 			play.Run("set GameManager.GamePersistentData.Stamina 5", "set GameManager.limiteEntreno 3", "tap PanelEntrenar.Entreno 2");
-			Assert.Equal("True", Show(play, "PanelEntrenar.panelNoMas.activeSelf"));
-			Assert.Equal("5", Show(play, "GameManager.GamePersistentData.Stamina"));
+			Assert.Equal("True", play.Show("PanelEntrenar.panelNoMas.activeSelf"));
+			Assert.Equal("5", play.Show("GameManager.GamePersistentData.Stamina"));
 			play.Run("tap PanelEntrenar.CloseNoMasEntrenos", "set GameManager.limiteEntreno 2", "tap PanelEntrenar.Entreno 2");
-			Assert.Equal("4", Show(play, "GameManager.GamePersistentData.Stamina"));
+			Assert.Equal("4", play.Show("GameManager.GamePersistentData.Stamina"));
 			Assert.Contains("Titulo: ENTRENAMIENTO DE PRECISIÓN", play.Run("wait 2", "screen"));
 		}
 	}
@@ -61,7 +56,7 @@ public class TrainingTests
 			Assert.Contains("Reloj: 5/5", screen);
 			Assert.Contains("Conseguido: POTENCIA +2", screen);
 			Assert.Equal("*-*", Stars(play));
-			Assert.Equal("32", Show(play, "GameManager.GamePersistentData.potencia"));
+			Assert.Equal("32", play.Show("GameManager.GamePersistentData.potencia"));
 		}
 	}
 
@@ -76,7 +71,7 @@ public class TrainingTests
 			Assert.Contains("Marca: 5", screen);
 			Assert.Contains("Conseguido: PRECISIÓN +3", screen);
 			Assert.Equal("***", Stars(play));
-			Assert.Equal("33", Show(play, "GameManager.GamePersistentData.precision"));
+			Assert.Equal("33", play.Show("GameManager.GamePersistentData.precision"));
 		}
 	}
 
@@ -87,16 +82,16 @@ public class TrainingTests
 		{
 			Assert.Contains("CuentaAtras: 3", play.Run("tap EntrenosManager.Empezar", "screen"));
 			Assert.Contains("CuentaAtras: ¡YA!", play.Run("wait 3.1", "screen"));
-			for (int i = 0; i < 200 && float.Parse(Show(play, "PlayerNoDebug.transform.position.z"), CultureInfo.InvariantCulture) < 0; i++)
+			for (int i = 0; i < 200 && float.Parse(play.Show("PlayerNoDebug.transform.position.z"), CultureInfo.InvariantCulture) < 0; i++)
 				play.Run("tap EntrenosManager.TapRun", "wait 0.08");
 			play.Run("trigger EntrenoDetection Player");
-			string clock = Show(play, "EntrenosManager.reloj.text");
+			string clock = play.Show("EntrenosManager.reloj.text");
 			Assert.Equal(clock, play.Run("wait 1", "show EntrenosManager.reloj.text").Trim());
 			float time = float.Parse(clock, CultureInfo.InvariantCulture);
 			Assert.InRange(time, 7.01f, 8.5f);
 			Assert.Contains("RESISTENCIA +2", play.Run("screen"));
 			Assert.Equal("*-*", Stars(play));
-			Assert.Equal("32", Show(play, "GameManager.GamePersistentData.resistencia"));
+			Assert.Equal("32", play.Show("GameManager.GamePersistentData.resistencia"));
 		}
 	}
 
@@ -107,13 +102,13 @@ public class TrainingTests
 		{
 			play.Run("tap EntrenosManager.Empezar", "wait 3.1", "tap EntrenosManager.TapRun", "trigger EntrenoDetection Player");
 			Assert.Contains("PanelArriba/Nombre: LUCAS", play.Run("tap EntrenosManager.BotonFin", "wait 2", "screen"));
-			Assert.Equal("33", Show(play, "GameManager.GamePersistentData.resistencia"));
+			Assert.Equal("33", play.Show("GameManager.GamePersistentData.resistencia"));
 			play.Run("tap MainMenuManager.Show 1", "wait 1");
-			Assert.Equal("33", Show(play, "PanelJugador.numRes.text"));
+			Assert.Equal("33", play.Show("PanelJugador.numRes.text"));
 			play.Run("quit");
 			play.Start();
 			play.ToMenu();
-			Assert.Equal("33", Show(play, "GameManager.GamePersistentData.resistencia"));
+			Assert.Equal("33", play.Show("GameManager.GamePersistentData.resistencia"));
 		}
 	}
 
@@ -125,8 +120,8 @@ public class TrainingTests
 			play.NewCareer();
 			play.Run("set GameManager.GamePersistentData.DorsalDerecha 7", "set GameManager.GamePersistentData.DorsalIzquierda 10",
 				"tap MainMenuManager.Show 2", "wait 1", "tap PanelEntrenar.Entreno 1", "wait 2");
-			Assert.Equal("{\"x\":0.745,\"y\":0.09}", Show(play, "Dorsal2.MeshRenderer.materials.0.mainTextureOffset"));
-			Assert.Equal("{\"x\":0.745,\"y\":0.09}", Show(play, "Dorsal2.MeshRenderer.materials.1.mainTextureOffset"));
+			Assert.Equal("{\"x\":0.745,\"y\":0.09}", play.Show("Dorsal2.MeshRenderer.materials.0.mainTextureOffset"));
+			Assert.Equal("{\"x\":0.745,\"y\":0.09}", play.Show("Dorsal2.MeshRenderer.materials.1.mainTextureOffset"));
 		}
 	}
 
@@ -137,8 +132,8 @@ public class TrainingTests
 		{
 			string output = play.Run("tap EntrenosManager.Empezar", Shot, "wait 0.5", "collide PelotaFantasma Fuera", "wait 3");
 			Assert.DoesNotContain("Exception", output);
-			Assert.Equal("1", Show(play, "EntrenosManager.cuenta"));
-			Assert.Equal("True", Show(play, "PelotaEntreno.KickEnabled"));
+			Assert.Equal("1", play.Show("EntrenosManager.cuenta"));
+			Assert.Equal("True", play.Show("PelotaEntreno.KickEnabled"));
 		}
 	}
 
@@ -163,9 +158,9 @@ public class TrainingTests
 				string[] c = line.Split(' ');
 				play.Run("set GameManager.entrPotencia False", "set GameManager.entrPrecision False", "set GameManager.entrResistencia False",
 					"set GameManager." + c[0] + " True", "set EntrenosManager." + c[1] + " " + c[2], "set GameManager.GamePersistentData.PlusEntrenos " + c[3]);
-				int before = int.Parse(Show(play, "GameManager.GamePersistentData." + c[4]));
+				int before = int.Parse(play.Show("GameManager.GamePersistentData." + c[4]));
 				play.Run("tap PanelFinEntrenamiento.Show");
-				int points = int.Parse(Show(play, "GameManager.GamePersistentData." + c[4])) - before;
+				int points = int.Parse(play.Show("GameManager.GamePersistentData." + c[4])) - before;
 				Assert.Equal(c[5] + " " + c[6] + " for " + line, points + " " + Stars(play) + " for " + line);
 			}
 		}
