@@ -16,6 +16,7 @@ public class CareerTests
 		{
 			play.ToMenu();
 			Assert.Equal("False", play.Run("show TopBar.gameObject.activeSelf").Trim());
+			Assert.DoesNotContain("equipo1", play.Run("screen"));
 			play.Run("set PanelInicioJuego.nombre.text Lucas", "tap PanelInicioJuego.ButtonOk", "set PanelInicioJuego.dorsal.text 7", "tap PanelInicioJuego.ButtonOk");
 			Assert.Equal("7", play.Run("show GameManager.GamePersistentData.DorsalDerecha").Trim());
 			Assert.Equal("10", play.Run("show GameManager.GamePersistentData.DorsalIzquierda").Trim());
@@ -36,7 +37,9 @@ public class CareerTests
 			Assert.Contains("InfoJugador: EQUIPO:", menu);
 			Assert.Contains("\n" + club.ToUpper() + "\n", menu.Replace("\r", ""));
 			Assert.Contains(club.ToUpper(), play.Run("show PanelClasificacion.nextMatch.text"));
-			play.Run("tap TutorialInicio.TouchScreen", "tap TutorialInicio.TouchScreen", "tap TutorialInicio.BotonBola", "wait 1", "quit");
+			play.Run("tap TutorialInicio.TouchScreen", "tap TutorialInicio.TouchScreen", "tap TutorialInicio.BotonBola", "tap TutorialInicio.TouchScreen", "wait 1");
+			Assert.Equal("False False", play.Show("PanelInicioJuego.gameObject.activeInHierarchy", "TutorialInicio.gameObject.activeInHierarchy"));
+			play.Run("quit");
 			play.Start();
 			play.ToMenu();
 			Assert.Equal("False", play.Run("show PanelInicioJuego.gameObject.activeSelf").Trim());

@@ -57,13 +57,13 @@ public sealed class Play : IDisposable
 	}
 
 	/// <summary>From a first start into the menu of a started career: name, shirt number, the look as it
-	/// comes, the first club offered, and the start tutorial stepped through.</summary>
+	/// comes, the first club offered, and the start tutorial stepped through to its end.</summary>
 	public string NewCareer()
 	{
 		return ToMenu() + Run("set PanelInicioJuego.nombre.text Lucas", "tap PanelInicioJuego.ButtonOk",
 			"set PanelInicioJuego.dorsal.text 27", "tap PanelInicioJuego.ButtonOk", "tap CreacionPersonaje.Continuar",
 			"tap PanelInicioJuego.BotonEquipo1", "wait 1", "tap TutorialInicio.TouchScreen", "tap TutorialInicio.TouchScreen",
-			"tap TutorialInicio.BotonBola", "wait 1");
+			"tap TutorialInicio.BotonBola", "tap TutorialInicio.TouchScreen", "wait 1");
 	}
 
 	public void Dispose()

@@ -32,14 +32,16 @@ public class StartTests
 	}
 
 	[Theory]
-	[InlineData("es_ES.UTF-8", "CARGANDO")]
-	[InlineData("de_DE.UTF-8", "LADEN")]
-	[InlineData("fr_FR.UTF-8", "LOADING")]
-	public void TheSystemLanguagePicksTheTextsAndOthersFallBackToEnglish(string lang, string loading)
+	[InlineData("es_ES.UTF-8", "CARGANDO", "ESCRIBE TU NOMBRE")]
+	[InlineData("de_DE.UTF-8", "LADEN", "GIB DEINEN NAMEN EIN")]
+	[InlineData("fr_FR.UTF-8", "LOADING", "ENTER YOUR NAME")]
+	public void TheSystemLanguagePicksTheTextsAndOthersFallBackToEnglish(string lang, string loading, string namePrompt)
 	{
 		using (Play play = new Play(lang))
 		{
 			Assert.Contains("LoadingText: " + loading, play.Run("screen"));
+			play.ToMenu();
+			Assert.Contains("PanelNombre/Mensaje: " + namePrompt, play.Run("screen"));
 		}
 	}
 }
