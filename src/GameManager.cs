@@ -1641,6 +1641,8 @@ public sealed class GameManager : Singleton<GameManager>
         this.GamePersistentData.Traspasado = false;
         this.GamePersistentData.Tutorial = false;
         this.GamePersistentData.TutorialTienda = false;
+        this.GamePersistentData.AffinityCoach = false;
+        this.GamePersistentData.AffinityFans = false;
     }
     private void ResetearObjetos()
     {
@@ -1684,7 +1686,14 @@ public sealed class GameManager : Singleton<GameManager>
         {
             Instance.lujoComprados[i].comprado = false;
             Instance.lujoComprados[i].equipado = false;
+            Instance.lujoComprados[i].modTiempoMin = 0;
+            Instance.lujoComprados[i].modTiempoSec = 0;
         }
+        this.GamePersistentData.XSueldo = 0;
+        this.GamePersistentData.PlusEntrenador = false;
+        this.GamePersistentData.PlusAficion = false;
+        this.GamePersistentData.PlusEntrenos = false;
+        this.GamePersistentData.PlusEventos = false;
     }
     private void ResetBotas()
     {

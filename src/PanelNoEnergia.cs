@@ -23,6 +23,7 @@ public class PanelNoEnergia : MonoBehaviour {
 		// Atras runs before the shop opens from its top-bar entry.
 		main.Atras();
 		main.menuTienda.ShowDedeTopBar();
+		gameObject.SetActive(false);
 	}
 	
 	// Update is called once per frame

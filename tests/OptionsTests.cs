@@ -40,6 +40,8 @@ public class OptionsTests
 			play.Run("tap Opciones.Show");
 			Assert.Equal("0 0 0 True", play.Show("SliderSound.Slider.value", "SliderMusic.Slider.value", "SliderVfx.Slider.value", "AudioManager.MusicMuted"));
 
+			play.Run("set GameManager.GamePersistentData.Coins 70000", "tap MainMenuManager.Show 4", "wait 1", "tap PanelTienda.BotonLujo", "wait 1", "tap Lujo.ComprarLujo 9",
+				"set GameManager.GamePersistentData.AffinityCoach true");
 			play.Run("set GameManager.ligaEspanola3.0.puntos 9", "set GameManager.botasCompradas.1.comprado true", "tap Opciones.ResetPartida");
 			Assert.Equal("True", play.Show("PanelConfirmacion.activeSelf"));
 			play.Run("tap Opciones.Respuesta No");
@@ -47,6 +49,7 @@ public class OptionsTests
 			play.Run("tap Opciones.ResetPartida", "tap Opciones.Respuesta Si");
 			Assert.False(PlayerPrefs.HasKey("GamePersistentData"));
 			Assert.Equal("False 0 False", play.Show("GameManager.GamePersistentData.Iniciado", "GameManager.ligaEspanola3.0.puntos", "GameManager.botasCompradas.1.comprado"));
+			Assert.Equal("0 False False", play.Show("GameManager.GamePersistentData.XSueldo", "GameManager.lujoComprados.9.comprado", "GameManager.GamePersistentData.AffinityCoach"));
 			play.ToMenu();
 			Assert.Equal("True", play.Show("PanelInicioJuego.gameObject.activeSelf"));
 		}

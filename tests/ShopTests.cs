@@ -167,7 +167,7 @@ public class ShopTests
 			Assert.Equal("False", play.Run("show PanelNoEnergia.gameObject.activeSelf").Trim());
 			Assert.Equal(0, Num(play, "GameManager.GamePersistentData.Stamina"));
 			play.Run("tap PanelEquipamiento.CambiarColor", "tap PanelNoEnergia.IrALaTienda", "wait 1");
-			Assert.Equal("True", play.Run("show PanelTienda.panelDineroReal.activeInHierarchy").Trim());
+			Assert.Equal("True False", play.Show("PanelTienda.panelDineroReal.activeInHierarchy", "PanelNoEnergia.gameObject.activeSelf"));
 		}
 	}
 }
