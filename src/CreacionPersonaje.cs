@@ -45,11 +45,13 @@ public class CreacionPersonaje : MonoBehaviour
 
     /// <summary>
     /// Must run before any button or Continuar, since it creates cuerpoObj and fills pelazos. Each
-    /// call spawns a new body and a new set of hair.
+    /// call spawns a new body and a new set of hair, in place of those of the previous call.
     /// </summary>
     public void Show()
     {
         gameObject.SetActive(true);
+        // The hair hangs from the body's head bone, so it goes with the body.
+        if (cuerpoObj != null) Destroy(cuerpoObj);
         cuerpoObj = Instantiate(cuerpo, posCuerpo.position, posCuerpo.rotation, posCuerpo) as GameObject;
         cuerpoObj.transform.FindChild("polySurface1308").GetComponent<Renderer>().materials[2].mainTexture = texturas[itexture];
         // Bones are found by exact name. If a bone in the model is renamed, FindChild returns null
@@ -63,12 +65,12 @@ public class CreacionPersonaje : MonoBehaviour
             // follows the head bone as it animates.
             pelo.transform.parent = posPelo;
 			pelazos[i] = pelo;
-			if(i == 0)
+			if(i == ipelo)
 			{
 				
 			} else 
 			{
-				// Only the first hair starts visible. The buttons then keep exactly one hair
+				// Only the selected hair starts visible. The buttons then keep exactly one hair
 				// active.
 				pelazos[i].SetActive(false);
 			}

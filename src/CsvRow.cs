@@ -27,13 +27,14 @@ public class CsvRow : IEnumerable<string>
                 item += defaultSeparator[0];
             item += rawItem;
 
-            // A piece like "x" both opens and closes here, so it loses both quotes in one pass.
+            // A piece like "x" both opens and closes here, so it loses both quotes in one pass. A
+            // lone quote only opens: the separator after it is part of the field.
             if(!isflagged && rawItem.StartsWith("\""))
             {
                 isflagged = true;
                 item = item.Substring(1);
             }
-            if (isflagged && rawItem.EndsWith("\""))
+            if (isflagged && rawItem.EndsWith("\"") && item.Length > 0)
             {
                 isflagged = false;
                 item = item.Substring(0, item.Length - 1);
@@ -66,7 +67,7 @@ public class CsvRow : IEnumerable<string>
                 isflagged = true;
                 item = item.Substring(1);
             }
-            if (isflagged && rawItem.EndsWith("\""))
+            if (isflagged && rawItem.EndsWith("\"") && item.Length > 0)
             {
                 isflagged = false;
                 item = item.Substring(0, item.Length - 1);

@@ -71,22 +71,24 @@ public class FinLiga : MonoBehaviour {
 		gameObject.SetActive(true);
 		mainmenu.botonPlay.SetActive(false);
 		mainmenu.topBar.gameObject.SetActive(false);
+		// The cup shows only for a title won this season.
+		imagenCopa.SetActive (false);
 		// Any division above 1 can be promoted from, so a top-two finish here adds an ascent line
 		// for Division-1.
 		if (Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Division > 1) {
 			if (Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Clasificacion < 3) {
 				if (Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Clasificacion == 1) {
-					mensaje.text = string.Format(Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, "Fintemporada.mensaje.win"), "\n", Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Division.ToString(), Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].LeagueName);
+					mensaje.text = string.Format(Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, "Fintemporada.mensaje.win"), "\n", Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Division.ToString(), Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].LeagueName));
 					imagenCopa.SetActive (true);
 				} else {
-					mensaje.text = string.Format (Localization.GetString (Singleton<GameManager> .Instance.GameLanguage, "Fintemporada.mensaje.second"), "\n", Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Division.ToString (), Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team - 1].LeagueName);
+					mensaje.text = string.Format (Localization.GetString (Singleton<GameManager> .Instance.GameLanguage, "Fintemporada.mensaje.second"), "\n", Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Division.ToString (), Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team - 1].LeagueName));
 
 				}
 				// The "\n" arguments fill line-break placeholders in the localized text. Promotion
 				// targets Division-1, for example division 3 to division 2.
-				mensaje.text = mensaje.text+string.Format(Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, "Fintemporada.mensaje.ascenso"), "\n", "\n", (Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Division-1).ToString (), Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team - 1].LeagueName);
+				mensaje.text = mensaje.text+string.Format(Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, "Fintemporada.mensaje.ascenso"), "\n", "\n", (Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Division-1).ToString (), Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team - 1].LeagueName));
 			} else if (Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Clasificacion > 14) {
-				mensaje.text = string.Format(Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, "Fintemporada.mensaje.baja"), "\n", Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Division.ToString(), Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team - 1].LeagueName);
+				mensaje.text = string.Format(Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, "Fintemporada.mensaje.baja"), "\n", Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Division.ToString(), Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team - 1].LeagueName));
 
 				// In the lowest division, 3, a bottom-two finish gives only the "baja" message,
 				// because there is nowhere to drop to.
@@ -94,29 +96,29 @@ public class FinLiga : MonoBehaviour {
 					
 				} else {
 					// Relegation targets Division+1, for example division 2 to division 3.
-					mensaje.text = mensaje.text + string.Format(Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, "Fintemporada.mensaje.descenso"), "\n", "\n", (Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Division+1).ToString (), Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team - 1].LeagueName);
+					mensaje.text = mensaje.text + string.Format(Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, "Fintemporada.mensaje.descenso"), "\n", "\n", (Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Division+1).ToString (), Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team - 1].LeagueName));
 
 				}
 			} else {
-				mensaje.text = string.Format(Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, "Fintemporada.mensaje.nada"), Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Clasificacion.ToString(), Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Division.ToString(), Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team - 1].LeagueName);
+				mensaje.text = string.Format(Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, "Fintemporada.mensaje.nada"), Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Clasificacion.ToString(), Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Division.ToString(), Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team - 1].LeagueName));
 			}
 		} else {
 			// Division 1 cannot go up. A win uses the Champion message, which takes no division
 			// number.
 			if (Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Clasificacion < 3) {
 				if (Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Clasificacion == 1) {
-					mensaje.text = string.Format(Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, "Fintemporada.mensaje.Champion"), "\n", Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].LeagueName);
+					mensaje.text = string.Format(Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, "Fintemporada.mensaje.Champion"), "\n", Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].LeagueName));
 					imagenCopa.SetActive (true);
 				} else {
-					mensaje.text = string.Format (Localization.GetString (Singleton<GameManager> .Instance.GameLanguage, "Fintemporada.mensaje.second"), "\n", Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team - 1].Division.ToString (), Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team - 1].LeagueName);
+					mensaje.text = string.Format (Localization.GetString (Singleton<GameManager> .Instance.GameLanguage, "Fintemporada.mensaje.second"), "\n", Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team - 1].Division.ToString (), Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team - 1].LeagueName));
 
 				}
 			} else if (Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Clasificacion > 14) {
-				mensaje.text = string.Format(Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, "Fintemporada.mensaje.baja"), "\n", Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Division.ToString(), Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team - 1].LeagueName);
+				mensaje.text = string.Format(Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, "Fintemporada.mensaje.baja"), "\n", Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Division.ToString(), Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team - 1].LeagueName));
 
-				mensaje.text = mensaje.text + string.Format(Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, "Fintemporada.mensaje.descenso"), "\n", "\n", (Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Division+1).ToString (), Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team - 1].LeagueName);
+				mensaje.text = mensaje.text + string.Format(Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, "Fintemporada.mensaje.descenso"), "\n", "\n", (Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Division+1).ToString (), Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team - 1].LeagueName));
 			} else {
-				mensaje.text = string.Format(Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, "Fintemporada.mensaje.nada"), Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Clasificacion.ToString(), Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Division.ToString(), Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team - 1].LeagueName);
+				mensaje.text = string.Format(Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, "Fintemporada.mensaje.nada"), Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Clasificacion.ToString(), Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team-1].Division.ToString(), Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, Singleton<GameManager> .Instance.ligaJugador [Singleton<GameManager> .Instance.GamePersistentData.Team - 1].LeagueName));
 
 			}
 		}
@@ -603,9 +605,13 @@ public class FinLiga : MonoBehaviour {
 			}
 
 		}
-		// One salary bracket, chosen from the Spanish club's division, sets the pay for all five
-		// offers.
+		// Each offer keeps the salary drawn from its own club's division bracket.
+		DineroCobrara (divisioAle); int sueldoAle = cobraAle;
+		DineroCobrara (divisioFra); int sueldoFra = cobraFra;
+		DineroCobrara (divisioIng); int sueldoIng = cobraIng;
+		DineroCobrara (divisioIta); int sueldoIta = cobraIta;
 		DineroCobrara (divisioEsp);
+		cobraAle = sueldoAle; cobraFra = sueldoFra; cobraIng = sueldoIng; cobraIta = sueldoIta;
 		oferta1.text = nombreAle;
 		divisionOferta1.text =Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, "Fichar.Division") + ": " + divisioAle.ToString ();
 		sueldoOferta1.text = Localization.GetString(Singleton<GameManager> .Instance.GameLanguage, "Fichar.Sueldo") + ": "+ cobraAle.ToString ();

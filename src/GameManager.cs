@@ -1912,6 +1912,8 @@ public sealed class GameManager : Singleton<GameManager>
 
     private void Update()
     {
+        // Editor-only shortcuts: they delete or change the saved career.
+#if UNITY_EDITOR
         if(Input.GetKey(KeyCode.D))
         {
             Instance.DeleteData();
@@ -1925,7 +1927,7 @@ public sealed class GameManager : Singleton<GameManager>
             Instance.GamePersistentData.AffinityCoach =false;
             Instance.GamePersistentData.AffinityFans =false;
         }
-        
+#endif
     }
 
     protected override void OnDestroy()
@@ -1990,6 +1992,7 @@ public sealed class GameManager : Singleton<GameManager>
     private void OnApplicationQuit()
     {
         Instance.GamePersistentData.LeaveTime = DateTime.Now;
+        Instance.SaveData();
         // On quit, the reminders are cancelled without checking for pending ones, then the same
         // two are scheduled as on pause.
         SA.Common.Pattern.Singleton<AndroidNotificationManager>.Instance.CancelAllLocalNotifications();

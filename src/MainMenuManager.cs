@@ -436,6 +436,8 @@ public class MainMenuManager : MonoBehaviour
 
 	void Update()
 	{
+		// Editor-only shortcuts: they change the saved career.
+#if UNITY_EDITOR
 		if(Input.GetKeyDown(KeyCode.Alpha3))
 		{
 			Singleton<GameManager>.Instance.GamePersistentData.Jornada = 30;
@@ -448,6 +450,7 @@ public class MainMenuManager : MonoBehaviour
 		{
 			popOferta.Show();
 		}
+#endif
 
 	}
 

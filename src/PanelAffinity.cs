@@ -17,7 +17,8 @@ public class PanelAffinity : MonoBehaviour {
     bool _active;
 
 
-    void Start()
+    // Awake runs inside Show's first activation, before the pop-up is marked as showing.
+    void Awake()
     {
         _active = false;
 
@@ -32,6 +33,8 @@ public class PanelAffinity : MonoBehaviour {
         t = 0;
 
         _active = true;
+        // A show or hide still running would share t and could end this show early.
+        StopAllCoroutines();
         StartCoroutine(ShowCR());
     }
 

@@ -568,7 +568,7 @@ public class PanelClasificacion : MonoBehaviour
             // a curve one unit long in 0.5 s.
             currentTime += Time.deltaTime * showSpeed;
             curveAmount = show.Evaluate(currentTime);
-            this.gameObject.GetComponent<RectTransform>().localPosition = new Vector3(curveAmount, this.gameObject.transform.position.y, 0);
+            this.gameObject.GetComponent<RectTransform>().localPosition = new Vector3(curveAmount, this.gameObject.transform.localPosition.y, 0);
             yield return null;
         }
     }
@@ -582,7 +582,7 @@ public class PanelClasificacion : MonoBehaviour
         float currentTime = 0;
         float curveAmount = show.Evaluate(currentTime);
 
-        this.gameObject.GetComponent<RectTransform>().localPosition = new Vector3(curveAmount, this.gameObject.transform.position.y, 0);
+        this.gameObject.GetComponent<RectTransform>().localPosition = new Vector3(curveAmount, this.gameObject.transform.localPosition.y, 0);
     }
     //Show Post Partido
 

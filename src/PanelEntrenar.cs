@@ -125,7 +125,7 @@ public class PanelEntrenar : MonoBehaviour
 		while (curveAmount < 0) {
 			currentTime += Time.deltaTime * showSpeed;
 			curveAmount = show.Evaluate (currentTime);
-			gameObject.GetComponent<RectTransform> ().localPosition = new Vector3 (curveAmount, gameObject.transform.position.y, 0);
+			gameObject.GetComponent<RectTransform> ().localPosition = new Vector3 (curveAmount, gameObject.transform.localPosition.y, 0);
 			yield return null;
 		}
 	}

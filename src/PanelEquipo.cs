@@ -288,7 +288,7 @@ public class PanelEquipo : MonoBehaviour
 			currentTime += Time.deltaTime * this.showSpeed;
 			curveAmount = this.show.Evaluate(currentTime);
 			// The curve value is used directly as the panel's local x position.
-			this.gameObject.GetComponent<RectTransform>().localPosition = new Vector3(curveAmount, this.gameObject.transform.position.y, 0f);
+			this.gameObject.GetComponent<RectTransform>().localPosition = new Vector3(curveAmount, this.gameObject.transform.localPosition.y, 0f);
 			yield return null;
 		}
 		yield break;

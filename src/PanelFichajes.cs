@@ -25,7 +25,7 @@ public class PanelFichajes : MonoBehaviour
     /// </summary>
     private int tempIAle, tempIFra, tempIIng, tempIIta, tempIEsp; //Para emepezar
     /// <summary>
-    /// Drawn in DineroCobrara from the Spanish offer's division, and copied into GainedCoins when
+    /// Drawn in DineroCobrara from each offer's own division, and copied into GainedCoins when
     /// that offer is accepted.
     /// </summary>
     private int cobraAle, cobraFra, cobraIng, cobraIta, cobraEsp; //Para el sueldo
@@ -257,9 +257,13 @@ public class PanelFichajes : MonoBehaviour
             }
         }
 
-        // All five salaries are drawn from the division of the Spanish offer only, so the French,
-        // German, Italian and English offers get a salary band that ignores their own division.
+        // Each offer keeps the salary drawn from its own club's division band.
+        this.DineroCobrara(this.divisioAle); int sueldoAle = this.cobraAle;
+        this.DineroCobrara(this.divisioFra); int sueldoFra = this.cobraFra;
+        this.DineroCobrara(this.divisioIng); int sueldoIng = this.cobraIng;
+        this.DineroCobrara(this.divisioIta); int sueldoIta = this.cobraIta;
         this.DineroCobrara(this.divisioEsp);
+        this.cobraAle = sueldoAle; this.cobraFra = sueldoFra; this.cobraIng = sueldoIng; this.cobraIta = sueldoIta;
 
         this.oferta1Nombre.text = this.nombreAle;
         this.oferta1Division.text = Localization.GetString(GameManager.Instance.GameLanguage, "Fichar.Division") + ": " + this.divisioAle;

@@ -44,10 +44,10 @@ public class PanelInicioJuego : MonoBehaviour
 		}
 		else if (veces == 1)
 		{
-			// dorsal.text must hold one or two digits. s[0] is read with no length check, and
-			// Convert.ToInt32 throws FormatException on anything that is not a digit. Characters
-			// after the second are ignored.
+			// dorsal.text must start with one or two digits; anything else leaves the step asking
+			// for the number. Characters after the second are ignored.
 			string s = dorsal.text;
+			if (!System.Text.RegularExpressions.Regex.IsMatch(s, "^[0-9]([0-9]|$)")) return;
 			string index1 = s[0].ToString();
 			// With a single digit, the digit goes right and the left value is stored as 10, so "7"
 			// gives DorsalDerecha 7 and DorsalIzquierda 10.

@@ -236,7 +236,7 @@ public class PanelPeriodico : MonoBehaviour {
 				//Lanza aviso de campeon
 				titular.text = string.Format (Localization.GetString (GameManager.Instance.GameLanguage, "Periodico.Titular.Campeon"), GameManager.Instance.ligaJugador [primero].Name).ToUpper ();
 				// Jornada - 1 is passed as the round in which the title was decided.
-				descripcion.text = string.Format (Localization.GetString (GameManager.Instance.GameLanguage, "Periodico.Descripcion.Campeon"), GameManager.Instance.ligaJugador [primero].Division, GameManager.Instance.ligaJugador [primero].LeagueName, (GameManager.Instance.GamePersistentData.Jornada - 1).ToString()).ToUpper();
+				descripcion.text = string.Format (Localization.GetString (GameManager.Instance.GameLanguage, "Periodico.Descripcion.Campeon"), GameManager.Instance.ligaJugador [primero].Division, Localization.GetString (GameManager.Instance.GameLanguage, GameManager.Instance.ligaJugador [primero].LeagueName), (GameManager.Instance.GamePersistentData.Jornada - 1).ToString()).ToUpper();
 				AnimationShow ();
 				// The panel stays active with the champion page. Setting this flag sends the next
 				// Continuar call through the other branch, so the announcement appears only once
@@ -247,7 +247,7 @@ public class PanelPeriodico : MonoBehaviour {
 				// without a mathematical clinch.
 				if (GameManager.Instance.GamePersistentData.Jornada > 30) {
 					titular.text = string.Format (Localization.GetString (GameManager.Instance.GameLanguage, "Periodico.Titular.Campeon"), GameManager.Instance.ligaJugador [primero].Name).ToUpper ();
-					descripcion.text = string.Format (Localization.GetString (GameManager.Instance.GameLanguage, "Periodico.Descripcion.Campeon"), GameManager.Instance.ligaJugador [primero].Division, GameManager.Instance.ligaJugador [primero].LeagueName, (GameManager.Instance.GamePersistentData.Jornada - 1).ToString()).ToUpper();
+					descripcion.text = string.Format (Localization.GetString (GameManager.Instance.GameLanguage, "Periodico.Descripcion.Campeon"), GameManager.Instance.ligaJugador [primero].Division, Localization.GetString (GameManager.Instance.GameLanguage, GameManager.Instance.ligaJugador [primero].LeagueName), (GameManager.Instance.GamePersistentData.Jornada - 1).ToString()).ToUpper();
 					AnimationShow ();
 					GameManager.Instance.GamePersistentData.ExtraExtra = true;
 				} else {

@@ -325,7 +325,7 @@ public class PanelTienda : MonoBehaviour {
 			currentTime += Time.deltaTime * showSpeed;
 			curveAmount = show.Evaluate (currentTime);
 			// Only x follows the curve, and z is forced to 0.
-			gameObject.GetComponent<RectTransform>().localPosition = new Vector3 (curveAmount, gameObject.transform.position.y, 0.0f);
+			gameObject.GetComponent<RectTransform>().localPosition = new Vector3 (curveAmount, gameObject.transform.localPosition.y, 0.0f);
 			yield return null;
 		}
 

@@ -107,7 +107,7 @@ public class TopBar : MonoBehaviour
             TimeSpan tBonus = DateTime.Now - GameManager.Instance.GamePersistentData.TiempoEmpiezaComprado;
             GameManager.Instance.tiempoQueFalta = tiempoComprado - tBonus;
             // Hours come from TotalHours, so a span over 24 hours still shows e.g. "30:05:09".
-            tiempoHastaEnergia.text = Mathf.FloorToInt((float)GameManager.Instance.tiempoQueFalta.TotalHours).ToString("###") + ":" + GameManager.Instance.tiempoQueFalta.Minutes.ToString("00") + ":" + GameManager.Instance.tiempoQueFalta.Seconds.ToString("00");
+            tiempoHastaEnergia.text = Mathf.FloorToInt((float)GameManager.Instance.tiempoQueFalta.TotalHours).ToString("#0") + ":" + GameManager.Instance.tiempoQueFalta.Minutes.ToString("00") + ":" + GameManager.Instance.tiempoQueFalta.Seconds.ToString("00");
             energia.text = "FREE";
 
             if (GameManager.Instance.tiempoQueFalta <= zero)

@@ -48,16 +48,17 @@ public class CareerTests
 	}
 
 	[Fact]
-	public void ShirtNumberErrorsAreLoggedAndClosingBeforeAClubOpensTheNewCareerScreenAgain()
+	public void AShirtNumberNotOfOneOrTwoDigitsIsAskedAgainTheLookKeepsTheChosenHairAndClosingBeforeAClubOpensTheScreenAgain()
 	{
 		using (Play play = new Play())
 		{
 			play.ToMenu();
-			play.Run("set PanelInicioJuego.nombre.text Lucas", "tap PanelInicioJuego.ButtonOk", "set PanelInicioJuego.dorsal.text ");
-			Assert.Contains("IndexOutOfRangeException", play.Run("tap PanelInicioJuego.ButtonOk"));
-			play.Run("set PanelInicioJuego.dorsal.text x");
-			Assert.Contains("FormatException", play.Run("tap PanelInicioJuego.ButtonOk"));
-			Assert.Equal("False", play.Run("show CreacionPersonaje.gameObject.activeSelf").Trim());
+			play.Run("set PanelInicioJuego.nombre.text Lucas", "tap PanelInicioJuego.ButtonOk");
+			foreach (string number in new[] { "", "x", "7x" })
+				Assert.DoesNotContain("Exception", play.Run("set PanelInicioJuego.dorsal.text " + number, "tap PanelInicioJuego.ButtonOk"));
+			Assert.Equal("False True", play.Show("CreacionPersonaje.gameObject.activeSelf", "PanelInicioJuego.inputDorsal.activeSelf"));
+			play.Run("set PanelInicioJuego.dorsal.text 7", "tap PanelInicioJuego.ButtonOk", "tap CreacionPersonaje.BotonMas 1", "tap PanelInicioJuego.ButtonOk");
+			Assert.Equal("False True", play.Show("CreacionPersonaje.pelazos.0.activeSelf", "CreacionPersonaje.pelazos.1.activeSelf"));
 			play.Run("quit");
 			play.Start();
 			string menu = play.ToMenu();

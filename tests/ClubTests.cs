@@ -17,8 +17,8 @@ public class ClubTests
 			Assert.Equal("35", play.Show("GameManager.GamePersistentData.Entrenador"));
 			Assert.Equal("14", play.Show("GameManager.GamePersistentData.Stamina"));
 			Assert.Equal("True", play.Show("PanelPopUp.gameObject.activeSelf"));
-			play.Run("tap PanelPopUp.Cerrar", "tap PanelEquipo.EventosLiderazgo 1");
-			Assert.Equal("True", play.Show("PanelAffinity.gameObject.activeSelf"));
+			play.Run("tap PanelPopUp.Cerrar", "tap PanelEquipo.EventosLiderazgo 1", "wait 0.1");
+			Assert.Equal("True True", play.Show("PanelAffinity.gameObject.activeSelf", "PanelAffinity._active"));
 			Assert.Equal("35", play.Show("GameManager.GamePersistentData.Entrenador"));
 			play.Run("wait 3", "set GameManager.GamePersistentData.PlusAficion true", "tap PanelEquipo.EventosLiderazgo 2", "tap PanelPopUp.Cerrar");
 			Assert.Equal("40", play.Show("GameManager.GamePersistentData.Aficion"));

@@ -158,9 +158,9 @@ public class MatchTests
 	}
 
 	[Fact]
-	public void AfterTheMatchTheRoundGoesIntoTheTableTheNewspaperTellsOfItAndTheNextRoundIsShown()
+	public void AfterTheMatchTheRoundGoesIntoTheTableTheNewspaperTellsOfItAndOfAClinchedTitleAndTheNextRoundIsShown()
 	{
-		using (Play play = new Play())
+		using (Play play = new Play("en_US.UTF-8"))
 		{
 			play.NewCareer();
 			ToMatch(play);
@@ -172,11 +172,15 @@ public class MatchTests
 			int played = 0;
 			for (int i = 0; i < 16; i++) played += int.Parse(play.Show("GameManager.ligaJugador." + i + ".PartidosTotales"));
 			Assert.Equal(16, played);
+			int leader = 0;
+			while (play.Show("GameManager.ligaJugador." + leader + ".Clasificacion") != "1") leader++;
+			play.Run("set GameManager.ligaJugador." + leader + ".puntos 99", "tap PanelPeriodico.Continuar");
+			Assert.Equal("THE DIVISION 3 TITLE IN SPAIN WAS DECIDED IN ROUND 1.", play.Show("PanelPeriodico.descripcion.text"));
 			Assert.DoesNotContain("Exception", play.Run("tap PanelPeriodico.Continuar", "wait 3"));
 			Assert.Equal("20", play.Show("GameManager.GamePersistentData.Coins"));
 			Assert.Equal("20", play.Show("TopBar.monedas.text"));
 			play.Run("tap PanelPartidos.Show");
-			Assert.Equal("JORNADA 2", play.Show("PanelPartidos.jornadaText.text"));
+			Assert.Equal("ROUND 2", play.Show("PanelPartidos.jornadaText.text"));
 		}
 	}
 

@@ -108,8 +108,16 @@ public class SeasonTests
 			EndOfSeason(play, 3, 1);
 			play.Run("set GameManager.GamePersistentData.Potencia 60", "set GameManager.GamePersistentData.Precision 60", "set GameManager.GamePersistentData.Resistencia 60",
 				"set GameManager.GamePersistentData.Aficion 80", "tap FinLiga.BotonContinueAPantallaDeAscensosYDespcensos");
+			// A draw in which the interested Spanish club is one that goes down as the season ends.
+			UnityEngine.Random.InitState(6);
 			string offers = play.Run("tap FinLiga.OfertasFinTemporada", "screen");
 			for (int i = 1; i <= 4; i++) Assert.Contains("Oferta" + i + "/Division: División: 2", offers);
+			Assert.Equal("División: 3", play.Show("FinLiga.divisionOferta5.text"));
+			for (int i = 1; i <= 5; i++)
+			{
+				int division = int.Parse(play.Show("FinLiga.divisionOferta" + i + ".text").Replace("División: ", ""));
+				Assert.InRange(int.Parse(play.Show("FinLiga.sueldoOferta" + i + ".text").Replace("Sueldo: ", "")), new[] { 0, 80, 50, 20 }[division], new[] { 0, 150, 80, 50 }[division]);
+			}
 			string club = play.Show("FinLiga.oferta1.text");
 			string salary = play.Show("FinLiga.sueldoOferta1.text").Replace("Sueldo: ", "");
 			play.Run("tap FinLiga.BotonFichaje1", "wait 1");

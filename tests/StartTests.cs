@@ -31,6 +31,12 @@ public class StartTests
 		}
 	}
 
+	[Fact]
+	public void AQuotedTextFieldKeepsItsCommasEvenOneRightAfterTheOpeningQuote()
+	{
+		Assert.Equal(new[] { "Key", ", y", "" }, new CsvRow("Key,\", y\",\"\""));
+	}
+
 	[Theory]
 	[InlineData("es_ES.UTF-8", "CARGANDO", "ESCRIBE TU NOMBRE")]
 	[InlineData("de_DE.UTF-8", "LADEN", "GIB DEINEN NAMEN EIN")]
