@@ -6,6 +6,7 @@ public class BarreraAnimations : MonoBehaviour
     public float maxHeight = 0.5f;
     private float time;
     private Vector3 initPos, finalPos;
+    private bool saltando;
 
     /// <summary>
     /// Each half of the jump lasts this many seconds, so the full jump is about 0.69 s.
@@ -14,8 +15,10 @@ public class BarreraAnimations : MonoBehaviour
 
     public void AnimateJump()
     {
-        // Start and peak are captured per call; a second jump started mid-air rises from the
-        // current height.
+        // Start and peak are captured per jump; a call while the wall is still in the air is
+        // ignored, so the wall always lands where it took off.
+        if (saltando) return;
+        saltando = true;
         initPos = transform.position;
         finalPos = new Vector3(initPos.x, initPos.y + maxHeight, initPos.z);
         StartCoroutine(TriggerJump());
@@ -50,5 +53,12 @@ public class BarreraAnimations : MonoBehaviour
             transform.position = Vector3.Lerp(finalPos, initPos, time);
             yield return new WaitForEndOfFrame();
         } while (time < 1);
+        saltando = false;
+    }
+
+    // Deactivation stops the jump's coroutines, so the next activation may jump again.
+    void OnDisable()
+    {
+        saltando = false;
     }
 }

@@ -387,8 +387,8 @@ public class CompaneroAtacante : MonoBehaviour
         Vector3 fwd = myTransform.forward;
         Vector3 tgtDir = target.transform.position - myTransform.position;
 
-        //La función Angle devuelve el ángulo entre vectores
-        if (Vector3.Angle(fwd, tgtDir) > 180)
+        // A target on the attacker's left lies against his right vector.
+        if (Vector3.Dot(myTransform.right, tgtDir) < 0)
             animAtac.SetTrigger("RemateCabezaIzq");
         else
             animAtac.SetTrigger("RemateCabezaDer");

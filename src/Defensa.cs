@@ -131,6 +131,7 @@ public class Defensa : MonoBehaviour
 
         if (position != Vector3.zero) // Si nos movemos a través de puntos.
         {
+            defiendeJugador = false;
             Vector2 randRight = new Vector2(Random.Range(-1f, 1f), Random.Range(-1f, 1f));
             randRight.Normalize();
             direccion = Vector3.forward;

@@ -488,9 +488,8 @@ public class JugadorMover : MonoBehaviour {
 
                 myTransform.Translate(Vector3.forward * velocidad * Time.deltaTime, Space.Self);
                 tiempo += Time.deltaTime;
-                // Once the player leaves the bounds this also fires, but the loop ends on the same
-                // pass.
-                if ((tiempo > 2.5f && !celebrationTime) || !PlayerOnBounds())
+                // Leaving the bounds also starts it, but only one camera move runs per celebration.
+                if (!celebrationTime && (tiempo > 2.5f || !PlayerOnBounds()))
                 {
                     StartCoroutine(MovimientoCamara(izquierda));
                     celebrationTime = true;

@@ -540,11 +540,12 @@ public class Pelota : MonoBehaviour {
         float posX = UnityEngine.Random.Range(-20, 20);
         float posZ = UnityEngine.Random.Range(-20, -10);
 
-        // Retrying by recursion. After a retry this call still runs the shared orientation, camera
-        // and callback steps, so they happen once per attempt.
+        // Retrying by recursion. The retry runs the shared orientation, camera and callback steps,
+        // so this call returns after it.
         if ((posZ >= -13f) && (posX > -15 && posX < 16))
         {
             ColocarParaFalta();
+            return;
         }
         else
         {
@@ -723,9 +724,7 @@ public class Pelota : MonoBehaviour {
         }
 
         JugadorMover.TipoMovimiento tt = jugadorMover.GetTipoTiro();
-        // Uses the sim field here, while the rest of the method uses con.sim, so both must be
-        // assigned.
-        if (sim.jugadaActiva)
+        if (con.sim.jugadaActiva)
         {
             jugadorMover.SetStartPosition(Vector3.zero);
             if (tt == JugadorMover.TipoMovimiento.PASE || tt == JugadorMover.TipoMovimiento.JUGADA_DER || tt == JugadorMover.TipoMovimiento.JUGADA_IZQ)

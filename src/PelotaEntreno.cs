@@ -393,9 +393,9 @@ public class PelotaEntreno : MonoBehaviour {
                 z = UnityEngine.Random.Range(-5, -35);
                 if (z >= -13 && x > -15 && x < 16)
                 {
-                    // The retry also uses the default case, so it repeats until the spot is
-                    // outside the zone; each call is a fresh draw.
-                    ColocarBalonEnCampo(7);
+                    // The retry passes the same azar, which also uses the default case, so it
+                    // repeats until the spot is outside the zone; each call is a fresh draw.
+                    ColocarBalonEnCampo(azar);
 
                     return;
                 }

@@ -44,10 +44,9 @@ public class RedFrenador : MonoBehaviour {
 
     void OnTriggerStay(Collider col)
     {
-        Vector3 finalspeed  = col.GetComponent<Rigidbody>().velocity;
-
         if (col.CompareTag("Ball"))
         {
+            Vector3 finalspeed  = col.GetComponent<Rigidbody>().velocity;
             switch (netPosition)
             {
                 case NET_POS.BACK:
@@ -55,6 +54,8 @@ public class RedFrenador : MonoBehaviour {
                     Vector3 backSpeed = col.GetComponent<Rigidbody>().velocity;
 
                     backSpeed.Set(finalspeed.x, finalspeed.y, GetComponentInParent<Rigidbody>().velocity.z);
+
+                    col.GetComponent<Rigidbody>().velocity = backSpeed;
 
                     break;
                 case NET_POS.LEFT:
@@ -64,11 +65,15 @@ public class RedFrenador : MonoBehaviour {
 
                     sidesSpeed.Set(GetComponentInParent<Rigidbody>().velocity.x,finalspeed.y, finalspeed.z /2);
 
+                    col.GetComponent<Rigidbody>().velocity = sidesSpeed;
+
                     break;
                 case NET_POS.TOP:
                     Vector3 topSpeed = col.GetComponent<Rigidbody>().velocity;
 
                     topSpeed.Set(finalspeed.x, GetComponentInParent<Rigidbody>().velocity.y, finalspeed.z);
+
+                    col.GetComponent<Rigidbody>().velocity = topSpeed;
 
                     break;
             }

@@ -137,6 +137,7 @@ public class ShootGestureListenerEntreno : MonoBehaviour {
                             Debug.Log("NO POINTS TRACKED");
                         }
                         touchIsTracked = false;
+                        uiShoot.StopKickAnimation();
                         trailRenderer.Clear();
                     }
                         break;

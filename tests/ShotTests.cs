@@ -192,9 +192,14 @@ public class ShotTests
 			play.Run("wait 2.1");
 			Assert.Equal("1", play.Show("MatchSimulation.pasesJugador"));
 			BackToTheMatch(play);
+			// A draw whose next header chance has the goal on the attacker's left.
+			UnityEngine.Random.InitState(6);
 			ChanceWithTeammate(play, true);
 			Vector3 mate = V(play, "Companero1.transform.position");
-			play.Run("trigger CompaneroCabeza Ball", "collide CompaneroCabeza Ball");
+			Assert.True(Vector3.Dot(V(play, "Companero1.transform.right"), V(play, "Objetivo.transform.position") - mate) < 0);
+			play.Run("trigger CompaneroCabeza Ball");
+			Assert.Contains("\"RemateCabezaIzq\":true", play.Show("CompaneroAtacante.animAtac.parameters"));
+			play.Run("collide CompaneroCabeza Ball");
 			Vector3 header = V(play, "Rigidbody.velocity");
 			Assert.True(FlatAngle(header, V(play, "ObjetivoIzq.transform.position") - mate) < 1 || FlatAngle(header, V(play, "ObjetivoDer.transform.position") - mate) < 1);
 			Assert.Equal("2", play.Show("MatchSimulation.pasesJugador"));
@@ -263,6 +268,10 @@ public class ShotTests
 		Assert.DoesNotContain("Exception", play.Run(Straight, "event AnimationEvents.ChutarPelota"));
 		Vector3 v = V(play, "Rigidbody.velocity");
 		Assert.True(Flat(v) > 15 && FlatAngle(v, target - ball) < 12, kind);
+		if (kind != "FALTA") return;
+		// A second jump event while the wall is in the air leaves it landing where it took off.
+		play.Run("event Barrera2.AnimateJump", "wait 0.2", "event Barrera2.AnimateJump", "wait 0.6");
+		Assert.Equal(wall.y, V(play, "Barrera2.transform.position").y, 3);
 	}
 
 	[Fact]
