@@ -2010,7 +2010,6 @@ public sealed class GameManager : Singleton<GameManager>
     {
         // Resources.Load returns null when no prefab exists at "Pelos/Pelo" plus the index, so
         // callers must handle a missing index.
-        GameObject pelo = Resources.Load<GameObject>("Pelos/Pelo" + index.ToString());
-        return pelo;
+        return Resources.Load<GameObject>("Pelos/Pelo" + index.ToString());
     }
 }
