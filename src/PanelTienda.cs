@@ -50,7 +50,7 @@ public class PanelTienda : MonoBehaviour {
 	/// True while a section is open. It is set on every open, and cleared by AnimarAtrasTienda,
 	/// DeshacerMovimientoTienda and ShowDesdeMainMenu.
 	/// </summary>
-	private bool prueba;
+	private bool seccionAbierta;
 	public Equipamiento equipo;
 	public Lujo lujo;
 	#endregion
@@ -79,7 +79,7 @@ public class PanelTienda : MonoBehaviour {
 		gameObject.SetActive(true);
 		// Cleared so that the first main-button press opens a section instead of playing a back
 		// animation.
-		prueba = false;
+		seccionAbierta = false;
 		panelBebidas.SetActive (false);
 		panelLujo.SetActive (false);
 		panelDineroReal.SetActive (false);
@@ -114,7 +114,7 @@ public class PanelTienda : MonoBehaviour {
 			other.OcultarBotones(1f);
 			other.panelBloqueBotones.SetActive (true);
 			// AnimationShow and BotonDineroReal both start coroutines here, so the shop slides in
-			// while the coins section opens. BotonDineroReal opens coins only when prueba is
+			// while the coins section opens. BotonDineroReal opens coins only when seccionAbierta is
 			// false; otherwise it runs the back animation.
 			AnimationShow ();
 			//Lanzamos la aniamcion de ir al Panel de Coins
@@ -157,17 +157,17 @@ public class PanelTienda : MonoBehaviour {
 		{
 			Singleton<AudioManager>.Instance.PlaySoundEffect(Singleton<AudioManager>.Instance.effectBoton);
 		}
-		// prueba false means the four main buttons are showing, so this press opens a section.
-		// prueba true means a section is open, and any main-button press then plays the back
+		// seccionAbierta false means the four main buttons are showing, so this press opens a section.
+		// seccionAbierta true means a section is open, and any main-button press then plays the back
 		// animation of whichever panel is active, no matter which button was pressed.
-		if (prueba == false) {
+		if (seccionAbierta == false) {
 			StartCoroutine (AnimacionPanelEquipacion ());
 			panelPelo.SetActive (false);
 			panelAccesorios.SetActive (false);
 			panelBebidas.SetActive (false);
 			panelLujo.SetActive (false);
 			panelDineroReal.SetActive (false);
-			prueba = true;
+			seccionAbierta = true;
 			//Llamada al script de equipacion para desponer que esta y que no esta comprado       
 			equipo.SaberQueEstaComprado ();
 		} else {
@@ -181,7 +181,7 @@ public class PanelTienda : MonoBehaviour {
 		{
 			Singleton<AudioManager>.Instance.PlaySoundEffect(Singleton<AudioManager>.Instance.effectBoton);
 		}
-		// Switching sub-panels inside equipment has no animation and leaves prueba unchanged.
+		// Switching sub-panels inside equipment has no animation and leaves seccionAbierta unchanged.
 		// Exactly one of the three sub-panels stays active.
 		panelBotas.SetActive (true);
 		panelPelo.SetActive (false);
@@ -217,12 +217,12 @@ public class PanelTienda : MonoBehaviour {
 			Singleton<AudioManager>.Instance.PlaySoundEffect(Singleton<AudioManager>.Instance.effectBoton);
 		}
 		// Same toggle as BotonEquipamiento, for drinks.
-		if (prueba == false) {
+		if (seccionAbierta == false) {
 			StartCoroutine (AnimacionPanelBebidas ());
 			panelEquipamiento.SetActive (false);
 			panelLujo.SetActive (false);
 			panelDineroReal.SetActive (false);
-			prueba = true;
+			seccionAbierta = true;
 		} else {
 			AnimarAtrasTienda ();
 		}
@@ -236,14 +236,14 @@ public class PanelTienda : MonoBehaviour {
 		}
 		// Same toggle as BotonEquipamiento, for luxury. Houses and extreme luxury are turned off
 		// so the section opens on vehicles.
-		if (prueba == false) {
+		if (seccionAbierta == false) {
 			StartCoroutine (AnimacionPanelLujo ());
 			panelEquipamiento.SetActive (false);
 			panelBebidas.SetActive (false);
 			panelCasas.SetActive (false);
 			panelLujoExtremo.SetActive (false);
 			panelDineroReal.SetActive (false);
-			prueba = true;
+			seccionAbierta = true;
 			//Llamada al script de lujo para desponer que esta y que no esta comprado       
 			lujo.SaberQueEstaComprado ();
 		} else {
@@ -257,7 +257,7 @@ public class PanelTienda : MonoBehaviour {
 		{
 			Singleton<AudioManager>.Instance.PlaySoundEffect(Singleton<AudioManager>.Instance.effectBoton);
 		}
-		// Switching sub-panels inside luxury has no animation and leaves prueba unchanged. Exactly
+		// Switching sub-panels inside luxury has no animation and leaves seccionAbierta unchanged. Exactly
 		// one of the three sub-panels stays active.
 		panelVehiculos.SetActive (true);
 		panelCasas.SetActive (false);
@@ -293,12 +293,12 @@ public class PanelTienda : MonoBehaviour {
 			Singleton<AudioManager>.Instance.PlaySoundEffect(Singleton<AudioManager>.Instance.effectBoton);
 		}
 		// Same toggle as BotonEquipamiento, for coins.
-		if (prueba == false) {
+		if (seccionAbierta == false) {
 			StartCoroutine (AnimacionPanelDineroReal ());
 			panelEquipamiento.SetActive (false);
 			panelBebidas.SetActive (false);
 			panelLujo.SetActive (false);
-			prueba = true;
+			seccionAbierta = true;
 		} else {
 			AnimarAtrasTienda ();
 		}
@@ -752,8 +752,8 @@ public class PanelTienda : MonoBehaviour {
 	//Metodo para deshacer los movimientos de la tienda
 	public void DeshacerMovimientoTienda(){
 		// This resets the shop at once, with no animation. It closes every section, shows the four
-		// main buttons and clears prueba, so the next main-button press opens a section.
-		prueba = false;
+		// main buttons and clears seccionAbierta, so the next main-button press opens a section.
+		seccionAbierta = false;
 		panelEquipamiento.SetActive (false);
 		panelBebidas.SetActive (false);
 		panelLujo.SetActive (false);
@@ -786,9 +786,9 @@ public class PanelTienda : MonoBehaviour {
 	#region Atras desde Panel Tienda
 	//Metodo para ejecutar la animación de atras con respecto al panel donde estemos
 	public void AnimarAtrasTienda(){
-		prueba = false;
+		seccionAbierta = false;
 		// Only the first active panel in this order gets a back animation. If none is active,
-		// nothing moves and only prueba is reset. Every back animation is passed
+		// nothing moves and only seccionAbierta is reset. Every back animation is passed
 		// speedDesvanecimiento, so sliding back uses the fade speed rather than
 		// speedMovimientoTienda or speedMovimientoBoton.
 		if (panelEquipamiento.activeInHierarchy == true) {
@@ -1205,7 +1205,7 @@ public class PanelTienda : MonoBehaviour {
 
 	/// <summary>
 	/// Only the colors and positions of the four main buttons are set here. Panels, sub-panels and
-	/// prueba are left as they are.
+	/// seccionAbierta are left as they are.
 	/// </summary>
 	public void ResetPos (){
 		Text textEquipo = botonEquipamiento.transform.FindChild ("Text").GetComponent<Text>();
