@@ -26,7 +26,7 @@ public class TopBar : MonoBehaviour
     /// While true, Update stops writing the coin total so the count-up animation can show a lower
     /// figure.
     /// </summary>
-    private bool prueba = false;
+    private bool contandoMonedas = false;
     public float velCuentaDinero;
 
     TimeSpan recargaTime = new TimeSpan(0,30,0);
@@ -35,7 +35,7 @@ public class TopBar : MonoBehaviour
 
     public void FuncionAfterMatch()
     {
-        prueba = true;
+        contandoMonedas = true;
         monedas.text = (GameManager.Instance.GamePersistentData.Coins - GameManager.Instance.sueldoACobrar).ToString();
     }
 
@@ -45,17 +45,17 @@ public class TopBar : MonoBehaviour
     public void Start()
     {
         tiempoComprado = new TimeSpan(GameManager.Instance.GamePersistentData.TiempoComprado,0,0);
-        int desHora = 0;
+        int desSeg = 0;
         int desMin = 0;
         recargaTime = new TimeSpan(0, 30, 0);
         for (int i = 0; i < GameManager.Instance.lujoComprados.Length;i++)
         {
             desMin = desMin + GameManager.Instance.lujoComprados[i].modTiempoMin;
-            desHora += GameManager.Instance.lujoComprados[i].modTiempoSec;
+            desSeg += GameManager.Instance.lujoComprados[i].modTiempoSec;
         }
 
         // Example: cuts totalling 5 min and 30 s turn the 30:00 period into 24:30.
-        recargaTime = recargaTime - new TimeSpan(0, desMin, desHora);
+        recargaTime = recargaTime - new TimeSpan(0, desMin, desSeg);
 
         // An unlimited period that ran out while the game was closed is ended here.
         if(GameManager.Instance.GamePersistentData.TiempoIlimitado)
@@ -97,7 +97,7 @@ public class TopBar : MonoBehaviour
     }
     void Update()
     {
-        if (!prueba)
+        if (!contandoMonedas)
         {
             monedas.text = GameManager.Instance.GamePersistentData.Coins.ToString();
         }
@@ -209,13 +209,13 @@ public class TopBar : MonoBehaviour
         }
 
         // Gives the coin text back to Update.
-        prueba = false;
+        contandoMonedas = false;
     }
 
     //SI TIENE QUE APARECER ALGO DE MONEDAS SENSEI
     public void HacerAnimacionCobrarEvento(int dinero)
     {
-        prueba = true;
+        contandoMonedas = true;
         monedas.text = (GameManager.Instance.GamePersistentData.Coins - dinero).ToString();
         coinsGained.gameObject.SetActive(true);
         coinsGained.text = "+" + dinero.ToString();
@@ -264,6 +264,6 @@ public class TopBar : MonoBehaviour
             yield return new WaitForSeconds(velCuentaDinero);
         }
 
-        prueba = false;
+        contandoMonedas = false;
     }
 }
