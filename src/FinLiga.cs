@@ -1,8 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine;
-using UnityEngine.UI;
-using UnityEngine.UI;
 using UnityEngine.Advertisements;
 
 public class FinLiga : MonoBehaviour {
