@@ -30,9 +30,6 @@ public class PanelEquipo : MonoBehaviour
 	private float t;
 	public float animationSpeed = 1f;
 
-	public PanelEquipo()
-	{
-	}
 	public void Show()
 	{
 		this.gameObject.SetActive(true);
@@ -132,7 +129,6 @@ public class PanelEquipo : MonoBehaviour
 			}
 			yield return new WaitForEndOfFrame();
 		}
-		yield break;
 	}
 	private void UpdateBarras()
 	{
@@ -274,8 +270,8 @@ public class PanelEquipo : MonoBehaviour
 	/// </summary>
 	private void AnimationShow()
 	{
-		base.StartCoroutine(this.AnimacionPanel());
-		base.StartCoroutine(this.BarsAnimation());
+		this.StartCoroutine(this.AnimacionPanel());
+		this.StartCoroutine(this.BarsAnimation());
 	}
 	private IEnumerator AnimacionPanel()
 	{
@@ -291,6 +287,5 @@ public class PanelEquipo : MonoBehaviour
 			this.gameObject.GetComponent<RectTransform>().localPosition = new Vector3(curveAmount, this.gameObject.transform.localPosition.y, 0f);
 			yield return null;
 		}
-		yield break;
 	}
 }
