@@ -48,19 +48,19 @@ public class PanelInicioJuego : MonoBehaviour
 			// for the number. Characters after the second are ignored.
 			string s = dorsal.text;
 			if (!System.Text.RegularExpressions.Regex.IsMatch(s, "^[0-9]([0-9]|$)")) return;
-			string index1 = s[0].ToString();
+			string dorsalDerecha = s[0].ToString();
 			// With a single digit, the digit goes right and the left value is stored as 10, so "7"
 			// gives DorsalDerecha 7 and DorsalIzquierda 10.
-			string index2 = "10";
+			string dorsalIzquierda = "10";
 			// With two digits, the first goes left and the second goes right, so "27" gives
 			// DorsalIzquierda 2 and DorsalDerecha 7.
 			if(s.Length > 1)
 			{
-				index1 = s[1].ToString();
-				index2 = s[0].ToString();
+				dorsalDerecha = s[1].ToString();
+				dorsalIzquierda = s[0].ToString();
 			}
-			Singleton<GameManager>.Instance.GamePersistentData.DorsalDerecha = System.Convert.ToInt32(index1);
-            Singleton<GameManager>.Instance.GamePersistentData.DorsalIzquierda = System.Convert.ToInt32(index2);
+			Singleton<GameManager>.Instance.GamePersistentData.DorsalDerecha = System.Convert.ToInt32(dorsalDerecha);
+            Singleton<GameManager>.Instance.GamePersistentData.DorsalIzquierda = System.Convert.ToInt32(dorsalIzquierda);
 
 			panelNombre.SetActive(false);
             
@@ -171,200 +171,200 @@ public class PanelInicioJuego : MonoBehaviour
         // Spain, Germany, France, Italy and England, in that order. Block n, counted from 0,
         // starts at 1 + 16 * n, so ligaFrancesa2 is block 7 and starts at 113. Every league array
         // needs at least 16 elements.
-        int g = 1;
+        int clave = 1;
         for (int i = 0; i < 16; i++)
         {
-            Singleton<GameManager>.Instance.ligaEspanola1[i].Name = TeamsDB.GetTeamName("name", g.ToString());
-            Singleton<GameManager>.Instance.ligaEspanola1[i].TeamValue = TeamsDB.GetTeamValue("value", g.ToString());
-            Singleton<GameManager>.Instance.ligaEspanola1[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", g.ToString());
-            Singleton<GameManager>.Instance.ligaEspanola1[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", g.ToString());
-            Singleton<GameManager>.Instance.ligaEspanola1[i].Division = TeamsDB.GetTeamDivision("division", g.ToString());
-            Singleton<GameManager>.Instance.ligaEspanola1[i].LeagueName = TeamsDB.GetTeamCountry("pais", g.ToString());
+            Singleton<GameManager>.Instance.ligaEspanola1[i].Name = TeamsDB.GetTeamName("name", clave.ToString());
+            Singleton<GameManager>.Instance.ligaEspanola1[i].TeamValue = TeamsDB.GetTeamValue("value", clave.ToString());
+            Singleton<GameManager>.Instance.ligaEspanola1[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", clave.ToString());
+            Singleton<GameManager>.Instance.ligaEspanola1[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", clave.ToString());
+            Singleton<GameManager>.Instance.ligaEspanola1[i].Division = TeamsDB.GetTeamDivision("division", clave.ToString());
+            Singleton<GameManager>.Instance.ligaEspanola1[i].LeagueName = TeamsDB.GetTeamCountry("pais", clave.ToString());
             // Key holds the TeamsDB row this entry was read from.
-            Singleton<GameManager>.Instance.ligaEspanola1[i].Key = g;
-            g += 1;
+            Singleton<GameManager>.Instance.ligaEspanola1[i].Key = clave;
+            clave += 1;
         }
 
-        g = 17;
+        clave = 17;
         for (int i = 0; i < 16; i++)
         {
-            Singleton<GameManager>.Instance.ligaEspanola2[i].Name = TeamsDB.GetTeamName("name", g.ToString());
-            Singleton<GameManager>.Instance.ligaEspanola2[i].TeamValue = TeamsDB.GetTeamValue("value", g.ToString());
-            Singleton<GameManager>.Instance.ligaEspanola2[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", g.ToString());
-            Singleton<GameManager>.Instance.ligaEspanola2[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", g.ToString());
-            Singleton<GameManager>.Instance.ligaEspanola2[i].Division = TeamsDB.GetTeamDivision("division", g.ToString());
-            Singleton<GameManager>.Instance.ligaEspanola2[i].LeagueName = TeamsDB.GetTeamCountry("pais", g.ToString());
-            Singleton<GameManager>.Instance.ligaEspanola2[i].Key = g;
-            g += 1;
+            Singleton<GameManager>.Instance.ligaEspanola2[i].Name = TeamsDB.GetTeamName("name", clave.ToString());
+            Singleton<GameManager>.Instance.ligaEspanola2[i].TeamValue = TeamsDB.GetTeamValue("value", clave.ToString());
+            Singleton<GameManager>.Instance.ligaEspanola2[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", clave.ToString());
+            Singleton<GameManager>.Instance.ligaEspanola2[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", clave.ToString());
+            Singleton<GameManager>.Instance.ligaEspanola2[i].Division = TeamsDB.GetTeamDivision("division", clave.ToString());
+            Singleton<GameManager>.Instance.ligaEspanola2[i].LeagueName = TeamsDB.GetTeamCountry("pais", clave.ToString());
+            Singleton<GameManager>.Instance.ligaEspanola2[i].Key = clave;
+            clave += 1;
         }
 
-        g = 33;
+        clave = 33;
         for (int i = 0; i < 16; i++)
         {
-            Singleton<GameManager>.Instance.ligaEspanola3[i].Name = TeamsDB.GetTeamName("name", g.ToString());
-            Singleton<GameManager>.Instance.ligaEspanola3[i].TeamValue = TeamsDB.GetTeamValue("value", g.ToString());
-            Singleton<GameManager>.Instance.ligaEspanola3[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", g.ToString());
-            Singleton<GameManager>.Instance.ligaEspanola3[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", g.ToString());
-            Singleton<GameManager>.Instance.ligaEspanola3[i].Division = TeamsDB.GetTeamDivision("division", g.ToString());
-            Singleton<GameManager>.Instance.ligaEspanola3[i].LeagueName = TeamsDB.GetTeamCountry("pais", g.ToString());
-            Singleton<GameManager>.Instance.ligaEspanola3[i].Key = g;
-            g += 1;
+            Singleton<GameManager>.Instance.ligaEspanola3[i].Name = TeamsDB.GetTeamName("name", clave.ToString());
+            Singleton<GameManager>.Instance.ligaEspanola3[i].TeamValue = TeamsDB.GetTeamValue("value", clave.ToString());
+            Singleton<GameManager>.Instance.ligaEspanola3[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", clave.ToString());
+            Singleton<GameManager>.Instance.ligaEspanola3[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", clave.ToString());
+            Singleton<GameManager>.Instance.ligaEspanola3[i].Division = TeamsDB.GetTeamDivision("division", clave.ToString());
+            Singleton<GameManager>.Instance.ligaEspanola3[i].LeagueName = TeamsDB.GetTeamCountry("pais", clave.ToString());
+            Singleton<GameManager>.Instance.ligaEspanola3[i].Key = clave;
+            clave += 1;
         }
 
-        g = 49;
+        clave = 49;
         for (int i = 0; i < 16; i++)
         {
-            Singleton<GameManager>.Instance.ligaAlemana1[i].Name = TeamsDB.GetTeamName("name", g.ToString());
-            Singleton<GameManager>.Instance.ligaAlemana1[i].TeamValue = TeamsDB.GetTeamValue("value", g.ToString());
-            Singleton<GameManager>.Instance.ligaAlemana1[i].Division = TeamsDB.GetTeamDivision("division", g.ToString());
-            Singleton<GameManager>.Instance.ligaAlemana1[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", g.ToString());
-            Singleton<GameManager>.Instance.ligaAlemana1[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", g.ToString());
-            Singleton<GameManager>.Instance.ligaAlemana1[i].LeagueName = TeamsDB.GetTeamCountry("pais", g.ToString());
-            Singleton<GameManager>.Instance.ligaAlemana1[i].Key = g;
-            g += 1;
+            Singleton<GameManager>.Instance.ligaAlemana1[i].Name = TeamsDB.GetTeamName("name", clave.ToString());
+            Singleton<GameManager>.Instance.ligaAlemana1[i].TeamValue = TeamsDB.GetTeamValue("value", clave.ToString());
+            Singleton<GameManager>.Instance.ligaAlemana1[i].Division = TeamsDB.GetTeamDivision("division", clave.ToString());
+            Singleton<GameManager>.Instance.ligaAlemana1[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", clave.ToString());
+            Singleton<GameManager>.Instance.ligaAlemana1[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", clave.ToString());
+            Singleton<GameManager>.Instance.ligaAlemana1[i].LeagueName = TeamsDB.GetTeamCountry("pais", clave.ToString());
+            Singleton<GameManager>.Instance.ligaAlemana1[i].Key = clave;
+            clave += 1;
         }
 
-        g = 65;
+        clave = 65;
         for (int i = 0; i < 16; i++)
         {
-            Singleton<GameManager>.Instance.ligaAlemana2[i].Name = TeamsDB.GetTeamName("name", g.ToString());
-            Singleton<GameManager>.Instance.ligaAlemana2[i].TeamValue = TeamsDB.GetTeamValue("value", g.ToString());
-            Singleton<GameManager>.Instance.ligaAlemana2[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", g.ToString());
-            Singleton<GameManager>.Instance.ligaAlemana2[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", g.ToString());
-            Singleton<GameManager>.Instance.ligaAlemana2[i].Division = TeamsDB.GetTeamDivision("division", g.ToString());
-            Singleton<GameManager>.Instance.ligaAlemana2[i].LeagueName = TeamsDB.GetTeamCountry("pais", g.ToString());
-            Singleton<GameManager>.Instance.ligaAlemana2[i].Key = g;
-            g += 1;
+            Singleton<GameManager>.Instance.ligaAlemana2[i].Name = TeamsDB.GetTeamName("name", clave.ToString());
+            Singleton<GameManager>.Instance.ligaAlemana2[i].TeamValue = TeamsDB.GetTeamValue("value", clave.ToString());
+            Singleton<GameManager>.Instance.ligaAlemana2[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", clave.ToString());
+            Singleton<GameManager>.Instance.ligaAlemana2[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", clave.ToString());
+            Singleton<GameManager>.Instance.ligaAlemana2[i].Division = TeamsDB.GetTeamDivision("division", clave.ToString());
+            Singleton<GameManager>.Instance.ligaAlemana2[i].LeagueName = TeamsDB.GetTeamCountry("pais", clave.ToString());
+            Singleton<GameManager>.Instance.ligaAlemana2[i].Key = clave;
+            clave += 1;
         }
 
-        g = 81;
+        clave = 81;
         for (int i = 0; i < 16; i++)
         {
-            Singleton<GameManager>.Instance.ligaAlemana3[i].Name = TeamsDB.GetTeamName("name", g.ToString());
-            Singleton<GameManager>.Instance.ligaAlemana3[i].TeamValue = TeamsDB.GetTeamValue("value", g.ToString());
-            Singleton<GameManager>.Instance.ligaAlemana3[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", g.ToString());
-            Singleton<GameManager>.Instance.ligaAlemana3[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", g.ToString());
-            Singleton<GameManager>.Instance.ligaAlemana3[i].Division = TeamsDB.GetTeamDivision("division", g.ToString());
-            Singleton<GameManager>.Instance.ligaAlemana3[i].LeagueName = TeamsDB.GetTeamCountry("pais", g.ToString());
-            Singleton<GameManager>.Instance.ligaAlemana3[i].Key = g;
-            g += 1;
+            Singleton<GameManager>.Instance.ligaAlemana3[i].Name = TeamsDB.GetTeamName("name", clave.ToString());
+            Singleton<GameManager>.Instance.ligaAlemana3[i].TeamValue = TeamsDB.GetTeamValue("value", clave.ToString());
+            Singleton<GameManager>.Instance.ligaAlemana3[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", clave.ToString());
+            Singleton<GameManager>.Instance.ligaAlemana3[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", clave.ToString());
+            Singleton<GameManager>.Instance.ligaAlemana3[i].Division = TeamsDB.GetTeamDivision("division", clave.ToString());
+            Singleton<GameManager>.Instance.ligaAlemana3[i].LeagueName = TeamsDB.GetTeamCountry("pais", clave.ToString());
+            Singleton<GameManager>.Instance.ligaAlemana3[i].Key = clave;
+            clave += 1;
         }
 
-        g = 97;
+        clave = 97;
         for (int i = 0; i < 16; i++)
         {
-            Singleton<GameManager>.Instance.ligaFrancesa1[i].Name = TeamsDB.GetTeamName("name", g.ToString());
-            Singleton<GameManager>.Instance.ligaFrancesa1[i].TeamValue = TeamsDB.GetTeamValue("value", g.ToString());
-            Singleton<GameManager>.Instance.ligaFrancesa1[i].Division = TeamsDB.GetTeamDivision("division", g.ToString());
-            Singleton<GameManager>.Instance.ligaFrancesa1[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", g.ToString());
-            Singleton<GameManager>.Instance.ligaFrancesa1[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", g.ToString());
-            Singleton<GameManager>.Instance.ligaFrancesa1[i].LeagueName = TeamsDB.GetTeamCountry("pais", g.ToString());
-            Singleton<GameManager>.Instance.ligaFrancesa1[i].Key = g;
-            g += 1;
+            Singleton<GameManager>.Instance.ligaFrancesa1[i].Name = TeamsDB.GetTeamName("name", clave.ToString());
+            Singleton<GameManager>.Instance.ligaFrancesa1[i].TeamValue = TeamsDB.GetTeamValue("value", clave.ToString());
+            Singleton<GameManager>.Instance.ligaFrancesa1[i].Division = TeamsDB.GetTeamDivision("division", clave.ToString());
+            Singleton<GameManager>.Instance.ligaFrancesa1[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", clave.ToString());
+            Singleton<GameManager>.Instance.ligaFrancesa1[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", clave.ToString());
+            Singleton<GameManager>.Instance.ligaFrancesa1[i].LeagueName = TeamsDB.GetTeamCountry("pais", clave.ToString());
+            Singleton<GameManager>.Instance.ligaFrancesa1[i].Key = clave;
+            clave += 1;
         }
 
-        g = 113;
+        clave = 113;
         for (int i = 0; i < 16; i++)
         {
-            Singleton<GameManager>.Instance.ligaFrancesa2[i].Name = TeamsDB.GetTeamName("name", g.ToString());
-            Singleton<GameManager>.Instance.ligaFrancesa2[i].TeamValue = TeamsDB.GetTeamValue("value", g.ToString());
-            Singleton<GameManager>.Instance.ligaFrancesa2[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", g.ToString());
-            Singleton<GameManager>.Instance.ligaFrancesa2[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", g.ToString());
-            Singleton<GameManager>.Instance.ligaFrancesa2[i].Division = TeamsDB.GetTeamDivision("division", g.ToString());
-            Singleton<GameManager>.Instance.ligaFrancesa2[i].LeagueName = TeamsDB.GetTeamCountry("pais", g.ToString());
-            Singleton<GameManager>.Instance.ligaFrancesa2[i].Key = g;
-            g += 1;
+            Singleton<GameManager>.Instance.ligaFrancesa2[i].Name = TeamsDB.GetTeamName("name", clave.ToString());
+            Singleton<GameManager>.Instance.ligaFrancesa2[i].TeamValue = TeamsDB.GetTeamValue("value", clave.ToString());
+            Singleton<GameManager>.Instance.ligaFrancesa2[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", clave.ToString());
+            Singleton<GameManager>.Instance.ligaFrancesa2[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", clave.ToString());
+            Singleton<GameManager>.Instance.ligaFrancesa2[i].Division = TeamsDB.GetTeamDivision("division", clave.ToString());
+            Singleton<GameManager>.Instance.ligaFrancesa2[i].LeagueName = TeamsDB.GetTeamCountry("pais", clave.ToString());
+            Singleton<GameManager>.Instance.ligaFrancesa2[i].Key = clave;
+            clave += 1;
         }
 
-        g = 129;
+        clave = 129;
         for (int i = 0; i < 16; i++)
         {
-            Singleton<GameManager>.Instance.ligaFrancesa3[i].Name = TeamsDB.GetTeamName("name", g.ToString());
-            Singleton<GameManager>.Instance.ligaFrancesa3[i].TeamValue = TeamsDB.GetTeamValue("value", g.ToString());
-            Singleton<GameManager>.Instance.ligaFrancesa3[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", g.ToString());
-            Singleton<GameManager>.Instance.ligaFrancesa3[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", g.ToString());
-            Singleton<GameManager>.Instance.ligaFrancesa3[i].Division = TeamsDB.GetTeamDivision("division", g.ToString());
-            Singleton<GameManager>.Instance.ligaFrancesa3[i].LeagueName = TeamsDB.GetTeamCountry("pais", g.ToString());
-            Singleton<GameManager>.Instance.ligaFrancesa3[i].Key = g;
-            g += 1;
+            Singleton<GameManager>.Instance.ligaFrancesa3[i].Name = TeamsDB.GetTeamName("name", clave.ToString());
+            Singleton<GameManager>.Instance.ligaFrancesa3[i].TeamValue = TeamsDB.GetTeamValue("value", clave.ToString());
+            Singleton<GameManager>.Instance.ligaFrancesa3[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", clave.ToString());
+            Singleton<GameManager>.Instance.ligaFrancesa3[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", clave.ToString());
+            Singleton<GameManager>.Instance.ligaFrancesa3[i].Division = TeamsDB.GetTeamDivision("division", clave.ToString());
+            Singleton<GameManager>.Instance.ligaFrancesa3[i].LeagueName = TeamsDB.GetTeamCountry("pais", clave.ToString());
+            Singleton<GameManager>.Instance.ligaFrancesa3[i].Key = clave;
+            clave += 1;
         }
 
-        g = 145;
+        clave = 145;
         for (int i = 0; i < 16; i++)
         {
-            Singleton<GameManager>.Instance.ligaItaliana1[i].Name = TeamsDB.GetTeamName("name", g.ToString());
-            Singleton<GameManager>.Instance.ligaItaliana1[i].TeamValue = TeamsDB.GetTeamValue("value", g.ToString());
-            Singleton<GameManager>.Instance.ligaItaliana1[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", g.ToString());
-            Singleton<GameManager>.Instance.ligaItaliana1[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", g.ToString());
-            Singleton<GameManager>.Instance.ligaItaliana1[i].Division = TeamsDB.GetTeamDivision("division", g.ToString());
-            Singleton<GameManager>.Instance.ligaItaliana1[i].LeagueName = TeamsDB.GetTeamCountry("pais", g.ToString());
-            Singleton<GameManager>.Instance.ligaItaliana1[i].Key = g;
-            g += 1;
+            Singleton<GameManager>.Instance.ligaItaliana1[i].Name = TeamsDB.GetTeamName("name", clave.ToString());
+            Singleton<GameManager>.Instance.ligaItaliana1[i].TeamValue = TeamsDB.GetTeamValue("value", clave.ToString());
+            Singleton<GameManager>.Instance.ligaItaliana1[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", clave.ToString());
+            Singleton<GameManager>.Instance.ligaItaliana1[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", clave.ToString());
+            Singleton<GameManager>.Instance.ligaItaliana1[i].Division = TeamsDB.GetTeamDivision("division", clave.ToString());
+            Singleton<GameManager>.Instance.ligaItaliana1[i].LeagueName = TeamsDB.GetTeamCountry("pais", clave.ToString());
+            Singleton<GameManager>.Instance.ligaItaliana1[i].Key = clave;
+            clave += 1;
         }
 
-        g = 161;
+        clave = 161;
         for (int i = 0; i < 16; i++)
         {
-            Singleton<GameManager>.Instance.ligaItaliana2[i].Name = TeamsDB.GetTeamName("name", g.ToString());
-            Singleton<GameManager>.Instance.ligaItaliana2[i].TeamValue = TeamsDB.GetTeamValue("value", g.ToString());
-            Singleton<GameManager>.Instance.ligaItaliana2[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", g.ToString());
-            Singleton<GameManager>.Instance.ligaItaliana2[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", g.ToString());
-            Singleton<GameManager>.Instance.ligaItaliana2[i].Division = TeamsDB.GetTeamDivision("division", g.ToString());
-            Singleton<GameManager>.Instance.ligaItaliana2[i].LeagueName = TeamsDB.GetTeamCountry("pais", g.ToString());
-            Singleton<GameManager>.Instance.ligaItaliana2[i].Key = g;
-            g += 1;
+            Singleton<GameManager>.Instance.ligaItaliana2[i].Name = TeamsDB.GetTeamName("name", clave.ToString());
+            Singleton<GameManager>.Instance.ligaItaliana2[i].TeamValue = TeamsDB.GetTeamValue("value", clave.ToString());
+            Singleton<GameManager>.Instance.ligaItaliana2[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", clave.ToString());
+            Singleton<GameManager>.Instance.ligaItaliana2[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", clave.ToString());
+            Singleton<GameManager>.Instance.ligaItaliana2[i].Division = TeamsDB.GetTeamDivision("division", clave.ToString());
+            Singleton<GameManager>.Instance.ligaItaliana2[i].LeagueName = TeamsDB.GetTeamCountry("pais", clave.ToString());
+            Singleton<GameManager>.Instance.ligaItaliana2[i].Key = clave;
+            clave += 1;
         }
 
-        g = 177;
+        clave = 177;
         for (int i = 0; i < 16; i++)
         {
-            Singleton<GameManager>.Instance.ligaItaliana3[i].Name = TeamsDB.GetTeamName("name", g.ToString());
-            Singleton<GameManager>.Instance.ligaItaliana3[i].TeamValue = TeamsDB.GetTeamValue("value", g.ToString());
-            Singleton<GameManager>.Instance.ligaItaliana3[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", g.ToString());
-            Singleton<GameManager>.Instance.ligaItaliana3[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", g.ToString());
-            Singleton<GameManager>.Instance.ligaItaliana3[i].Division = TeamsDB.GetTeamDivision("division", g.ToString());
-            Singleton<GameManager>.Instance.ligaItaliana3[i].LeagueName = TeamsDB.GetTeamCountry("pais", g.ToString());
-            Singleton<GameManager>.Instance.ligaItaliana3[i].Key = g;
-            g += 1;
+            Singleton<GameManager>.Instance.ligaItaliana3[i].Name = TeamsDB.GetTeamName("name", clave.ToString());
+            Singleton<GameManager>.Instance.ligaItaliana3[i].TeamValue = TeamsDB.GetTeamValue("value", clave.ToString());
+            Singleton<GameManager>.Instance.ligaItaliana3[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", clave.ToString());
+            Singleton<GameManager>.Instance.ligaItaliana3[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", clave.ToString());
+            Singleton<GameManager>.Instance.ligaItaliana3[i].Division = TeamsDB.GetTeamDivision("division", clave.ToString());
+            Singleton<GameManager>.Instance.ligaItaliana3[i].LeagueName = TeamsDB.GetTeamCountry("pais", clave.ToString());
+            Singleton<GameManager>.Instance.ligaItaliana3[i].Key = clave;
+            clave += 1;
         }
 
-        g = 193;
+        clave = 193;
         for (int i = 0; i < 16; i++)
         {
-            Singleton<GameManager>.Instance.ligaInglesa1[i].Name = TeamsDB.GetTeamName("name", g.ToString());
-            Singleton<GameManager>.Instance.ligaInglesa1[i].TeamValue = TeamsDB.GetTeamValue("value", g.ToString());
-            Singleton<GameManager>.Instance.ligaInglesa1[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", g.ToString());
-            Singleton<GameManager>.Instance.ligaInglesa1[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", g.ToString());
-            Singleton<GameManager>.Instance.ligaInglesa1[i].Division = TeamsDB.GetTeamDivision("division", g.ToString());
-            Singleton<GameManager>.Instance.ligaInglesa1[i].LeagueName = TeamsDB.GetTeamCountry("pais", g.ToString());
-            Singleton<GameManager>.Instance.ligaInglesa1[i].Key = g;
-            g += 1;
+            Singleton<GameManager>.Instance.ligaInglesa1[i].Name = TeamsDB.GetTeamName("name", clave.ToString());
+            Singleton<GameManager>.Instance.ligaInglesa1[i].TeamValue = TeamsDB.GetTeamValue("value", clave.ToString());
+            Singleton<GameManager>.Instance.ligaInglesa1[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", clave.ToString());
+            Singleton<GameManager>.Instance.ligaInglesa1[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", clave.ToString());
+            Singleton<GameManager>.Instance.ligaInglesa1[i].Division = TeamsDB.GetTeamDivision("division", clave.ToString());
+            Singleton<GameManager>.Instance.ligaInglesa1[i].LeagueName = TeamsDB.GetTeamCountry("pais", clave.ToString());
+            Singleton<GameManager>.Instance.ligaInglesa1[i].Key = clave;
+            clave += 1;
         }
 
-        g = 209;
+        clave = 209;
         for (int i = 0; i < 16; i++)
         {
-            Singleton<GameManager>.Instance.ligaInglesa2[i].Name = TeamsDB.GetTeamName("name", g.ToString());
-            Singleton<GameManager>.Instance.ligaInglesa2[i].TeamValue = TeamsDB.GetTeamValue("value", g.ToString());
-            Singleton<GameManager>.Instance.ligaInglesa2[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", g.ToString());
-            Singleton<GameManager>.Instance.ligaInglesa2[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", g.ToString());
-            Singleton<GameManager>.Instance.ligaInglesa2[i].Division = TeamsDB.GetTeamDivision("division", g.ToString());
-            Singleton<GameManager>.Instance.ligaInglesa2[i].LeagueName = TeamsDB.GetTeamCountry("pais", g.ToString());
-            Singleton<GameManager>.Instance.ligaInglesa2[i].Key = g;
-            g += 1;
+            Singleton<GameManager>.Instance.ligaInglesa2[i].Name = TeamsDB.GetTeamName("name", clave.ToString());
+            Singleton<GameManager>.Instance.ligaInglesa2[i].TeamValue = TeamsDB.GetTeamValue("value", clave.ToString());
+            Singleton<GameManager>.Instance.ligaInglesa2[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", clave.ToString());
+            Singleton<GameManager>.Instance.ligaInglesa2[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", clave.ToString());
+            Singleton<GameManager>.Instance.ligaInglesa2[i].Division = TeamsDB.GetTeamDivision("division", clave.ToString());
+            Singleton<GameManager>.Instance.ligaInglesa2[i].LeagueName = TeamsDB.GetTeamCountry("pais", clave.ToString());
+            Singleton<GameManager>.Instance.ligaInglesa2[i].Key = clave;
+            clave += 1;
         }
 
-        g = 225;
+        clave = 225;
         for (int i = 0; i < 16; i++)
         {
-            Singleton<GameManager>.Instance.ligaInglesa3[i].Name = TeamsDB.GetTeamName("name", g.ToString());
-            Singleton<GameManager>.Instance.ligaInglesa3[i].TeamValue = TeamsDB.GetTeamValue("value", g.ToString());
-            Singleton<GameManager>.Instance.ligaInglesa3[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", g.ToString());
-            Singleton<GameManager>.Instance.ligaInglesa3[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", g.ToString());
-            Singleton<GameManager>.Instance.ligaInglesa3[i].Division = TeamsDB.GetTeamDivision("division", g.ToString());
-            Singleton<GameManager>.Instance.ligaInglesa3[i].LeagueName = TeamsDB.GetTeamCountry("pais", g.ToString());
-            Singleton<GameManager>.Instance.ligaInglesa3[i].Key = g;
-            g += 1;
+            Singleton<GameManager>.Instance.ligaInglesa3[i].Name = TeamsDB.GetTeamName("name", clave.ToString());
+            Singleton<GameManager>.Instance.ligaInglesa3[i].TeamValue = TeamsDB.GetTeamValue("value", clave.ToString());
+            Singleton<GameManager>.Instance.ligaInglesa3[i].EquipLocal = TeamsDB.GetTeamLocalEquip("equipLocal", clave.ToString());
+            Singleton<GameManager>.Instance.ligaInglesa3[i].EquipVisitante = TeamsDB.GetTeamVisitorEquip("equipVisitante", clave.ToString());
+            Singleton<GameManager>.Instance.ligaInglesa3[i].Division = TeamsDB.GetTeamDivision("division", clave.ToString());
+            Singleton<GameManager>.Instance.ligaInglesa3[i].LeagueName = TeamsDB.GetTeamCountry("pais", clave.ToString());
+            Singleton<GameManager>.Instance.ligaInglesa3[i].Key = clave;
+            clave += 1;
         }
         // Runs once, after all 15 blocks are filled.
         Singleton<GameManager>.Instance.SaveLigas();
