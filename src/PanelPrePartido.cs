@@ -33,18 +33,18 @@ public class PanelPrePartido : MonoBehaviour {
 		if (GameManager.Instance.GamePersistentData.Team == GameManager.Instance.localTemp) {
 			
 			this.gameObject.SetActive (true);
-			GameObject Player = Instantiate (cuerpoPrefab, localPos.position, localPos.rotation, localPos) as GameObject;
+			GameObject Local = Instantiate (cuerpoPrefab, localPos.position, localPos.rotation, localPos) as GameObject;
 			// On the body renderer, material 2 is the skin, material 0 is the boots and material 1
 			// is the kit. These indices must match the material order in cuerpoPrefab.
-			Player.transform.FindChild ("polySurface1308").GetComponent<Renderer> ().materials[2].mainTexture = Resources.Load<Texture> ("Pieles/" + GameManager.Instance.GamePersistentData.Textura);
-			Player.transform.FindChild ("polySurface1308").GetComponent<Renderer> ().materials[0].mainTexture = Resources.Load<Texture> ("Botas/" + GameManager.Instance.GamePersistentData.Botas);
+			Local.transform.FindChild ("polySurface1308").GetComponent<Renderer> ().materials[2].mainTexture = Resources.Load<Texture> ("Pieles/" + GameManager.Instance.GamePersistentData.Textura);
+			Local.transform.FindChild ("polySurface1308").GetComponent<Renderer> ().materials[0].mainTexture = Resources.Load<Texture> ("Botas/" + GameManager.Instance.GamePersistentData.Botas);
 
             // The hair is created at the stand position and later parented to the head bone.
             GameObject Pelo = Instantiate(GameManager.Instance.LoadPelo(GameManager.Instance.GamePersistentData.PeloIndex), localPos.position, localPos.rotation, localPos) as GameObject;
 
             // This path must match the Mixamo rig exactly. A renamed bone makes FindChild return
             // null, and the chain then throws.
-            pospelo = (Player.transform.FindChild("mixamorig:Hips").FindChild("mixamorig:Spine").FindChild("mixamorig:Spine1").FindChild("mixamorig:Spine2").FindChild("mixamorig:Neck").FindChild("mixamorig:Head").FindChild("mixamorig:HeadTop_End")).transform;
+            pospelo = (Local.transform.FindChild("mixamorig:Hips").FindChild("mixamorig:Spine").FindChild("mixamorig:Spine1").FindChild("mixamorig:Spine2").FindChild("mixamorig:Neck").FindChild("mixamorig:Head").FindChild("mixamorig:HeadTop_End")).transform;
             // The check relies on Instantiate adding "(Clone)" to the prefab name. If the prefab
             // is renamed, it falls through to the single-material case. Pelo7 is coloured only on
             // its second material, and Pelo10 on both of its first two.
@@ -77,7 +77,7 @@ public class PanelPrePartido : MonoBehaviour {
                 {
                     if (GameManager.Instance.equipaciones[k].name == GameManager.Instance.ligaJugador[GameManager.Instance.localTemp - 1].EquipLocal)
                     {
-                        Player.transform.FindChild("polySurface1308").GetComponent<Renderer>().materials[1].SetTexture("_MainTex", GameManager.Instance.equipaciones[k].equipacion);
+                        Local.transform.FindChild("polySurface1308").GetComponent<Renderer>().materials[1].SetTexture("_MainTex", GameManager.Instance.equipaciones[k].equipacion);
                     }
                     if (GameManager.Instance.equipaciones[k].name == GameManager.Instance.ligaJugador[GameManager.Instance.visitanteTemp - 1].EquipVisitante)
                     {
@@ -93,7 +93,7 @@ public class PanelPrePartido : MonoBehaviour {
                 {
                     if (GameManager.Instance.equipaciones[k].name == GameManager.Instance.ligaJugador[GameManager.Instance.localTemp - 1].EquipLocal)
                     {
-                        Player.transform.FindChild("polySurface1308").GetComponent<Renderer>().materials[1].SetTexture("_MainTex", GameManager.Instance.equipaciones[k].equipacion);
+                        Local.transform.FindChild("polySurface1308").GetComponent<Renderer>().materials[1].SetTexture("_MainTex", GameManager.Instance.equipaciones[k].equipacion);
                     }
                     if (GameManager.Instance.equipaciones[k].name == GameManager.Instance.ligaJugador[GameManager.Instance.visitanteTemp - 1].EquipLocal)
                     {
@@ -131,8 +131,8 @@ public class PanelPrePartido : MonoBehaviour {
             
             int rivalEquip = Random.Range(0, rival.Length);
 
-            // In this branch, Player holds the rival, so its lookups go through "CuerpoDefensa".
-            GameObject Player = Instantiate(rival[rivalEquip].gameObject, localPos.position, localPos.rotation, localPos) as GameObject;
+            // In this branch, Local holds the rival, so its lookups go through "CuerpoDefensa".
+            GameObject Local = Instantiate(rival[rivalEquip].gameObject, localPos.position, localPos.rotation, localPos) as GameObject;
 
             // The clash rule is the same as in the home branch: the visiting side, here the user,
             // switches to EquipVisitante.
@@ -142,7 +142,7 @@ public class PanelPrePartido : MonoBehaviour {
                 {
                     if (GameManager.Instance.equipaciones[k].name == GameManager.Instance.ligaJugador[GameManager.Instance.localTemp - 1].EquipLocal)
                     {
-                        Player.transform.FindChild("CuerpoDefensa").FindChild("polySurface1308").GetComponent<Renderer>().materials[1].SetTexture("_MainTex", GameManager.Instance.equipaciones[k].equipacion);
+                        Local.transform.FindChild("CuerpoDefensa").FindChild("polySurface1308").GetComponent<Renderer>().materials[1].SetTexture("_MainTex", GameManager.Instance.equipaciones[k].equipacion);
                     }
                     if (GameManager.Instance.equipaciones[k].name == GameManager.Instance.ligaJugador[GameManager.Instance.visitanteTemp - 1].EquipVisitante)
                     {
@@ -156,7 +156,7 @@ public class PanelPrePartido : MonoBehaviour {
                 {
                     if (GameManager.Instance.equipaciones[k].name == GameManager.Instance.ligaJugador[GameManager.Instance.localTemp - 1].EquipLocal)
                     {
-                        Player.transform.FindChild("CuerpoDefensa").FindChild("polySurface1308").GetComponent<Renderer>().materials[1].SetTexture("_MainTex", GameManager.Instance.equipaciones[k].equipacion);
+                        Local.transform.FindChild("CuerpoDefensa").FindChild("polySurface1308").GetComponent<Renderer>().materials[1].SetTexture("_MainTex", GameManager.Instance.equipaciones[k].equipacion);
                     }
                     if (GameManager.Instance.equipaciones[k].name == GameManager.Instance.ligaJugador[GameManager.Instance.visitanteTemp - 1].EquipLocal)
                     {
