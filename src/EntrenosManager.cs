@@ -142,14 +142,14 @@ public class EntrenosManager : MonoBehaviour {
 	public IEnumerator Respawn(float time) {
 		yield return new WaitForSeconds(time);
 		if(cuenta < 5){
-			int random = 3;
+			int distancia = 3;
 			if(GameManager.Instance.entrPotencia)
 			{
-				random = 4;
+				distancia = 4;
 			}
 			pelota.jugadorAnim.ResetTrigger("ChutarEntreno");
 			pelota.jugadorAnim.Play("Idle");
-			pelota.ColocarBalonEnCampo(random);
+			pelota.ColocarBalonEnCampo(distancia);
 			portero.reset();
 			companeros.ColocarCompaneros();
 			pelota.EnableGesture();
