@@ -33,7 +33,7 @@ public class ShootGestureListener : MonoBehaviour
     /// <summary>
     /// Degrees per radian.
     /// </summary>
-    private readonly float rad2DegFactor = 57.295776f;
+    private readonly float rad2DegFactor = Mathf.Rad2Deg;
 
     public Vector3 goalNormal = Vector3.back;
     public Vector3 groundNormal = Vector3.up;
