@@ -137,15 +137,15 @@ public class ShootGestureListener : MonoBehaviour
                     {
                         // The side choice uses the match Pelota on the "Ball" tag; if camLateral
                         // is set with neither side true, the last target and normal are kept.
-                        Pelota pelotaaa = GameObject.FindGameObjectWithTag("Ball").GetComponent<Pelota>();
-                        if (pelotaaa.camLateral)
+                        Pelota balon = GameObject.FindGameObjectWithTag("Ball").GetComponent<Pelota>();
+                        if (balon.camLateral)
                         {
-                            if (pelotaaa.derecha)
+                            if (balon.derecha)
                             {
                                 targetPosition = areaPosition;
                                 goalNormal = Vector3.left;
                             }
-                            if (pelotaaa.izquierda)
+                            if (balon.izquierda)
                             {
                                 targetPosition = areaPosition;
                                 goalNormal = Vector3.right;
@@ -300,8 +300,8 @@ public class ShootGestureListener : MonoBehaviour
 
         // The camera's yaw gives the sideways unit vector on the ground: with a yaw of 0 it is (1,
         // 0, 0).
-        float xRot = projectingCamera.transform.rotation.eulerAngles.y / rad2DegFactor;
-        Vector3 perpendicularVector = new Vector3(Mathf.Cos(xRot), 0f, -Mathf.Sin(xRot));
+        float yawRadians = projectingCamera.transform.rotation.eulerAngles.y / rad2DegFactor;
+        Vector3 perpendicularVector = new Vector3(Mathf.Cos(yawRadians), 0f, -Mathf.Sin(yawRadians));
 
         shoot.PerpendicularForce = perpendicularVector;
 

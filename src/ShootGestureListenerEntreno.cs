@@ -260,8 +260,8 @@ public class ShootGestureListenerEntreno : MonoBehaviour {
 
         // Camera yaw in radians. (cos, 0, -sin) is the camera's right axis flattened to the
         // ground; yaw 0 gives +X and yaw 90 gives -Z.
-        float editorDegY = projectingCamera.transform.rotation.eulerAngles.y / rad2DegFactor;
-        Vector3 perpendicularForce = new Vector3(Mathf.Cos(editorDegY), 0, -Mathf.Sin(editorDegY));
+        float yawRadians = projectingCamera.transform.rotation.eulerAngles.y / rad2DegFactor;
+        Vector3 perpendicularForce = new Vector3(Mathf.Cos(yawRadians), 0, -Mathf.Sin(yawRadians));
         shootInfo.PerpendicularForce = perpendicularForce;
 
         angle = angle > 0 ? angle : -angle;
