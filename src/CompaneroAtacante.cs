@@ -384,7 +384,6 @@ public class CompaneroAtacante : MonoBehaviour
     /// </summary>
     public void RemateCabeza()
     {
-        Vector3 fwd = myTransform.forward;
         Vector3 tgtDir = target.transform.position - myTransform.position;
 
         // A target on the attacker's left lies against his right vector.

@@ -343,7 +343,7 @@ public class PelotaEntreno : MonoBehaviour {
     {
         _onHands = false;
         shootGestureListener.EnableKickGesture();
-        jugadorAnim.SetFloat("kickDir",0);;
+        jugadorAnim.SetFloat("kickDir",0);
 
         Time.timeScale = 1;
         // Stops a pending Chute, so a swipe made just before the reset cannot shoot the new ball.

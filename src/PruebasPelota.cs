@@ -100,9 +100,7 @@ public class PruebasPelota : MonoBehaviour {
             rigidBodyComp.AddForce(obj.PerpendicularForce * obj.Curve * impulso, ForceMode.Impulse);
             Debug.Log(obj.PerpendicularForce.ToString());
             rigidBodyComp.AddTorque(Vector3.left * 2, ForceMode.Impulse);
-            Vector3 multiTorque = obj.PerpendicularForce * obj.Curve * factor;
-
-            constantForceComponent.force = multiTorque;
+            constantForceComponent.force = obj.PerpendicularForce * obj.Curve * factor;
 
             kickEnabled = false;
 

@@ -168,13 +168,11 @@ public class ShootGestureListenerEntreno : MonoBehaviour {
 
     private Vector3 GetProjectedPosition(Vector3 screenPosition) {
         // z = 1 puts the point one world unit in front of the camera.
-        Vector3 position = projectingCamera.ScreenToWorldPoint(new Vector3(screenPosition.x, screenPosition.y, 1));
-        return position;
+        return projectingCamera.ScreenToWorldPoint(new Vector3(screenPosition.x, screenPosition.y, 1));
     }
 
     private Vector3 GetTrailCameraPosition(Vector3 screenPosition) {
-        Vector3 position = trailCamera.ScreenToWorldPoint(new Vector3(screenPosition.x, screenPosition.y, 1));
-        return position;
+        return trailCamera.ScreenToWorldPoint(new Vector3(screenPosition.x, screenPosition.y, 1));
     }
 
     /// <summary>
