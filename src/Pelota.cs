@@ -197,7 +197,7 @@ public class Pelota : MonoBehaviour {
         }
     }
 
-    private void AnimarDisparo(ShootInfo obj)
+    private void AnimarDisparo(ShootInfo shootInfo)
     {
         // Outside the tutorial and debug, swipes are ignored here and only the shot indicator is
         // reset.
@@ -208,13 +208,13 @@ public class Pelota : MonoBehaviour {
         }
         
         // Stored for Chutar, which usually runs later when the kick animation calls TriggerChute.
-        currentShoot = obj;
+        currentShoot = shootInfo;
         switch (jugadorMover.GetTipoTiro())
         {
             case JugadorMover.TipoMovimiento.PENALTY:
                 // The penalty animation picks its kick direction from the swipe's horizontal
                 // component.
-                jugadorAnim.SetFloat("kickDir", obj.Force.x);
+                jugadorAnim.SetFloat("kickDir", shootInfo.Force.x);
                 jugadorMover.SetStartPosition(Vector3.zero);
                 jugadorMover.TriggerTiroFinal();
                 break;
@@ -260,7 +260,7 @@ public class Pelota : MonoBehaviour {
                 break;
 
             case JugadorMover.TipoMovimiento.PASE:
-                jugadorAnim.SetFloat("gestureIntensity", obj.gestureTime);
+                jugadorAnim.SetFloat("gestureIntensity", shootInfo.gestureTime);
                 jugadorAnim.SetTrigger("GestureDone");
                 break;
 

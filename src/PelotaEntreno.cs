@@ -168,9 +168,9 @@ public class PelotaEntreno : MonoBehaviour {
         }
     }
 
-    private void AnimarDisparo(ShootInfo obj)
+    private void AnimarDisparo(ShootInfo shootInfo)
     {
-        currentShoot = obj;
+        currentShoot = shootInfo;
         jugadorAnim.SetTrigger("ChutarEntreno");
         uiShoot.StopKickAnimation();
         // kickEnabled is read only when the coroutine fires, so a respawn inside the 0.4 s stops
@@ -266,23 +266,23 @@ public class PelotaEntreno : MonoBehaviour {
             // swipe's bend angle in degrees.
             rigidBodyComp.AddForce(currentShoot.PerpendicularForce * currentShoot.Curve * impulso, ForceMode.Impulse);
 
-            Vector3 multiTorque = currentShoot.PerpendicularForce * currentShoot.Curve * factor;
+            Vector3 curveForce = currentShoot.PerpendicularForce * currentShoot.Curve * factor;
 
             // Spin is only for show: the sign of the bend picks the spin direction; a straight
             // swipe (x = 0) gets no spin.
-            if (multiTorque.x > 0)
+            if (curveForce.x > 0)
             {
                 rigidBodyComp.AddRelativeTorque(-Vector3.right * (fuerza / angularSmooth), ForceMode.Impulse);
                 rigidBodyComp.AddRelativeTorque(Vector3.up * ((fuerza + plus) / angularSmooth), ForceMode.Impulse);
             }
-            else if (multiTorque.x < 0)
+            else if (curveForce.x < 0)
             {
                 rigidBodyComp.AddRelativeTorque(Vector3.right * (fuerza / angularSmooth), ForceMode.Impulse);
                 rigidBodyComp.AddRelativeTorque(-Vector3.up * ((fuerza + plus) / angularSmooth), ForceMode.Impulse);
             }
 
             // The constant force keeps pulling sideways during the flight, so the path bends.
-            constantForceComponent.force = multiTorque;
+            constantForceComponent.force = curveForce;
 
             if (sim != null)
             {

@@ -88,19 +88,19 @@ public class PruebasPelota : MonoBehaviour {
         }
     }
 
-    private void Chutar(ShootInfo obj)
+    private void Chutar(ShootInfo shootInfo)
     {
 
         if (kickEnabled)
         {
-            rigidBodyComp.AddForce(obj.Force * fuerza);
-            Debug.Log(obj.Force.ToString());
+            rigidBodyComp.AddForce(shootInfo.Force * fuerza);
+            Debug.Log(shootInfo.Force.ToString());
             rigidBodyComp.AddForce(new Vector3(UnityEngine.Random.Range(-rangoPrecision, rangoPrecision), 0, 0));
             rigidBodyComp.AddForce(Vector3.up * fuerzaY);
-            rigidBodyComp.AddForce(obj.PerpendicularForce * obj.Curve * impulso, ForceMode.Impulse);
-            Debug.Log(obj.PerpendicularForce.ToString());
+            rigidBodyComp.AddForce(shootInfo.PerpendicularForce * shootInfo.Curve * impulso, ForceMode.Impulse);
+            Debug.Log(shootInfo.PerpendicularForce.ToString());
             rigidBodyComp.AddTorque(Vector3.left * 2, ForceMode.Impulse);
-            constantForceComponent.force = obj.PerpendicularForce * obj.Curve * factor;
+            constantForceComponent.force = shootInfo.PerpendicularForce * shootInfo.Curve * factor;
 
             kickEnabled = false;
 
