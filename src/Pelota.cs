@@ -488,8 +488,8 @@ public class Pelota : MonoBehaviour {
         float posicionZ;
 
         // Range(1, 3) with ints returns 1 or 2, so each corner is picked half the time.
-        int aux = UnityEngine.Random.Range(1, 3);
-        if (aux == 1)
+        int esquina = UnityEngine.Random.Range(1, 3);
+        if (esquina == 1)
         {
             posicionX = cornerIzq.position.x;
             posicionZ = cornerIzq.position.z;

@@ -9,24 +9,24 @@ public class PelotaFantasma : MonoBehaviour {
 	public Pelota pelota;
 	public PelotaEntreno pelotaEntreno;
 
-	private Transform t;
-    private Transform myT;
+	private Transform pelotaSeguida;
+    private Transform myTransform;
 
 	// Use this for initialization
 	void Start () {
 		// The scene name picks which ball to follow; the other reference may be empty.
 		if (SceneManager.GetActiveScene().name == "sceneEntrenamientos")
-			t = pelotaEntreno.transform;
+			pelotaSeguida = pelotaEntreno.transform;
 		else {
-			t = pelota.transform;
+			pelotaSeguida = pelota.transform;
 		}
-        myT = transform;
+        myTransform = transform;
 	}
 	
 	// Update is called once per frame
 	void FixedUpdate () {
 	    // Copied in FixedUpdate so it keeps pace with the physics steps.
-	    myT.position = t.position;
+	    myTransform.position = pelotaSeguida.position;
 	}
 
     void OnCollisionEnter(Collision col)
